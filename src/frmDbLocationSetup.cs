@@ -1,0 +1,199 @@
+using Microsoft.Data.Sqlite;
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace FilmBrowser
+{
+public partial class frmDbLocationSetup : Form
+{
+        /// <summary>
+        /// Folder path ending in a backslash, together with the bare file name below, both set from
+        /// a file dialog.
+        /// </summary>
+        public string DBLocation;
+        public string DBFileName;
+
+        // Opening the form from main form:
+        public string OldOrnew = "tbc"; // to decide how to handle data file setup
+
+        // Registry details
+        RegistryClass Regs = new RegistryClass();
+
+        private readonly SqliteConnection _conn;
+        private readonly object _dbLock;
+        private SQLiteManager _dbAccess;
+
+        public frmDbLocationSetup(SqliteConnection conn, object dbLock)
+        {
+ 
+            Echo("Db location form opened");
+            InitializeComponent();
+
+            _conn = conn;
+            _dbLock = dbLock;          
+            _dbAccess = new SQLiteManager(_conn, _dbLock);
+
+            btnOK.Enabled = false;
+            chkBoxUseContainingFolder.Enabled = false;
+            // Setting Checked here runs the CheckedChanged handler while DBLocation is still
+            // unset, so the form starts by holding "FilmBrowserData\" on its own as the location.
+            chkBoxUseContainingFolder.Checked = true;
+            lblCurrentFldrLoc.Text = "Folder: " + Program.dataLocation;
+            lblCurrentFilename.Text = "Filename:" + Program.dataBaseName;
+
+            // Assures a trailing backslash so plain string joins give a full path, e.g. "C:\Data"
+            // + "films.db" becomes "C:\Data\films.db". Throws on an empty dataLocation.
+            if (Program.dataLocation.Substring(Program.dataLocation.Length - 1) != "\\")
+            {
+                Program.dataLocation = Program.dataLocation + "\\";
+            }
+            
+            if (File.Exists(Program.dataLocation + Program.dataBaseName))
+            {
+                Echo("Registry settings Valid");
+                // Hide all the warning messages
+                lblWarning.Hide();
+                btnWhyMissing.Hide();
+
+                Echo("The database file exists at " + Program.dataLocation + Program.dataBaseName);
+            }
+            else
+            {
+                Echo("Registry settings wrong");
+                lblWarning.ForeColor = System.Drawing.Color.Red;
+                lblWarning.Text = "Database missing!\n No database at the location stored in the registry," ;
+                chkBoxDeleteFile.Enabled = false;
+                chkBoxDeleteFolder.Enabled = false;
+                btnOK.Enabled= false;
+            }
+
+        }
+
+        private void btnSaveAsCreateNew_Click(object sender, EventArgs e)
+        {
+            OldOrnew = "new"; // Just an indicator to search for "new", signifying this has been accessed for this purpose.
+
+            SaveFileDialog frm = new SaveFileDialog();
+            frm.Title = "Start a new database file";
+            frm.DefaultExt = "db";
+            frm.FileName = "FilmBrowserDatabase";
+            frm.Filter = "db files (*.db)|*.db|All files (*.*)|*.*";
+            // Index 2 makes "All files" the starting filter, although DefaultExt still adds ".db"
+            // to a name typed without an extension.
+            frm.FilterIndex = 2;
+            frm.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            if (frm.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            DBFileName = Path.GetFileName(frm.FileName);
+            // The trailing backslash lets "actorpics" and the file name be joined by plain
+            // concatenation later on.
+            DBLocation = Path.GetDirectoryName(frm.FileName) + "\\";
+            lblNewFilename.Text = "Filename: " + DBFileName;
+            lblNewFoldername.Text = "Folder:" + DBLocation;
+            // The Program globals change as soon as a file is picked, before OK; Cancel leaves
+            // them changed.
+            Program.dataLocation = DBLocation;
+            Program.dataBaseName = DBFileName;
+            btnOK.Enabled = true;
+            chkBoxUseContainingFolder.Enabled = true;
+
+        }
+
+        private void btnOpenExisting_Click(object sender, EventArgs e)
+        {
+            OldOrnew = "old"; // Just an indicator to search for "old", signifying this has been accessed for this purpose.
+            chkBoxUseContainingFolder.Enabled = false;
+            OpenFileDialog frm = new OpenFileDialog();
+            frm.Title = "Locate an existing filmbrowser database";
+            frm.DefaultExt = "db";
+            frm.Filter = "db files (*.db)|*.db|All files (*.*)|*.*";
+            frm.FilterIndex = 1;
+            frm.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            frm.ShowDialog();
+            
+            if (File.Exists(frm.FileName))
+            {
+                DBFileName = Path.GetFileName(frm.FileName);
+                DBLocation = Path.GetDirectoryName(frm.FileName) + "\\";
+                lblStatus.Text = "Open an existing database :";
+                lblNewFilename.Text = "Filename:" + DBFileName;
+                lblNewFoldername.Text = "Folder: " + DBLocation;
+                btnOK.Enabled = true;
+
+            }
+
+            // These run even when the dialog was cancelled or the file was not found, so the
+            // globals take whatever DBLocation and DBFileName already held.
+            Program.dataLocation = DBLocation;
+            Program.dataBaseName = DBFileName;
+            chkBoxUseContainingFolder.Enabled = true;
+
+            Echo("Relocate to existing: " + DBLocation + "\\" + DBFileName);
+           
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            // Save choice into registry
+            Regs.setRegistryDBlocation(DBLocation, DBFileName);
+
+            // establish folders
+            Directory.CreateDirectory(DBLocation);
+            // Image folders sit beside the database file, or inside the FilmBrowserData subfolder
+            // when that box is checked, since DBLocation always ends in a backslash.
+            Directory.CreateDirectory(DBLocation + "actorpics");
+            Directory.CreateDirectory(DBLocation + "filmposters");
+
+            Program.dataBaseName = DBFileName;
+            Program.dataLocation = DBLocation;
+
+            // Only a new database gets tables; an opened file is used as it is.
+            if (OldOrnew == "new")
+            {
+                // Runs after the folders are created and the Program paths are set, so the table
+                // setup sees the chosen location.
+                _dbAccess.CreateTables();
+            }
+
+            Close();            
+        }
+
+        private void btncancel_Click(object sender, EventArgs e)
+        {
+            // Cancel
+            Close();
+        }
+
+        private void btnWhyMissing_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("Database missing!\n No database at the location stored in the registry,\n\n This could be for several reasons:\n  - It was moved\n  - It was deleted\n  - External drive not attached\n  - Network share not available\n etc\n\n Use the buttons below to either\n Setup a new database or\n Connect to an existing database");
+        }
+
+        /// <summary>
+        /// Trace output to the console, each line prefixed with "loc: ".
+        /// </summary>
+        static void Echo(String str1)
+        {
+            Console.WriteLine("loc: " + str1);
+        }
+
+        private void chkBoxUseContainingFolder_CheckedChanged(object sender, EventArgs e)
+        {
+            if (chkBoxUseContainingFolder.Checked)
+            {
+                // Runs on every Checked change, so each check appends "FilmBrowserData\" again to
+                // whatever DBLocation holds; unchecking removes every occurrence of that text from
+                // the path, wherever it appears.
+                DBLocation = DBLocation + "FilmBrowserData\\";
+            }
+            else
+            {
+                DBLocation = DBLocation.Replace("FilmBrowserData\\", "");
+            }
+            lblNewFoldername.Text = "Folder: " + DBLocation;
+        }
+    }
+}

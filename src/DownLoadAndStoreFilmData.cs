@@ -441,11 +441,11 @@ namespace FilmBrowser
                 // logged.
                 if (picCategory == "actor")
                 {
-                    Folder = dataLoc + @"Actorpics\" + picName;
+                    Folder = dataLoc + @"ActorPics\" + picName;
                 }
                 if (picCategory == "poster")
                 {
-                    Folder = dataLoc + @"Filmposters\" + picName;
+                    Folder = dataLoc + @"FilmPosters\" + picName;
                 }
 
                 if (!checkFile(Folder))
@@ -453,7 +453,7 @@ namespace FilmBrowser
                     PictureGetter pictureGetter = new PictureGetter(pictureURL);
                     try
                     {
-                        pictureGetter.DownloadImageFromUrl(pictureURL).Save(Folder);
+                        pictureGetter.DownloadImageFromUrl(pictureURL).Save(Folder.Replace('\\', Path.DirectorySeparatorChar));
 
                     }
                     catch

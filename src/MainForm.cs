@@ -112,7 +112,7 @@ namespace FilmBrowser
             _downloader = new DownLoadAndStoreFilmData(_conn, _dbLock, helper,this.Scraper);
 
             //This forces low latency operation for the download pictures with virtual addresses
-            webView2_A.CoreWebView2.SetVirtualHostNameToFolderMapping("actorpics", @"Y:\movieBrowserData\actorPics", CoreWebView2HostResourceAccessKind.Allow);
+            webView2_A.CoreWebView2.SetVirtualHostNameToFolderMapping("actorpics", Program.dataLocation + "ActorPics", CoreWebView2HostResourceAccessKind.Allow);
 
             Echo("=============== Mainformload complete =======================");
         }
@@ -145,12 +145,12 @@ namespace FilmBrowser
 
             //get rid of print icon/ browser controls
             webBrowser1.DocumentText = "0";
-            webBrowser1.Document.OpenNew(true);
+            webBrowser1.Document?.OpenNew(true);
 
             //get rid of print icon/ browser controls
          
             webBrowser2.DocumentText = "0";
-            webBrowser2.Document.OpenNew(true);
+            webBrowser2.Document?.OpenNew(true);
 
 
             splitContainer3mid.SplitterDistance = 500;
@@ -815,7 +815,7 @@ namespace FilmBrowser
             {
                 Echo("setting file pic: " + pathOrFile);
 
-                Image img = Image.FromFile(pathOrFile);  // tye in your full path to the bitmap file
+                Image img = Image.FromFile(pathOrFile.Replace('\\', Path.DirectorySeparatorChar));  // tye in your full path to the bitmap file
                 pictureBox1.Image = new Bitmap(img);
             }
 
@@ -1474,12 +1474,12 @@ namespace FilmBrowser
 
         private void watchlistModeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            tabControl2.SelectedIndex = 1;
+            tabControl2.SelectedIndex = 2;
         }
 
         private void databaseModeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            tabControl2.SelectedIndex = 2;
+            tabControl2.SelectedIndex = 1;
         }
 
 
@@ -2559,12 +2559,14 @@ namespace FilmBrowser
             reindexToolStripMenuItem.Name = "reindexToolStripMenuItem";
             reindexToolStripMenuItem.Size = new Size(286, 22);
             reindexToolStripMenuItem.Text = "Reindex";
+            reindexToolStripMenuItem.Click += reindexToolStripMenuItem_Click;
             // 
             // dropIndexesToolStripMenuItem
             // 
             dropIndexesToolStripMenuItem.Name = "dropIndexesToolStripMenuItem";
             dropIndexesToolStripMenuItem.Size = new Size(286, 22);
             dropIndexesToolStripMenuItem.Text = "Drop indexes";
+            dropIndexesToolStripMenuItem.Click += dropIndexesToolStripMenuItem_Click;
             // 
             // reDownloadDataForThisMovieToolStripMenuItem
             // 
@@ -2585,12 +2587,14 @@ namespace FilmBrowser
             createIndexesToolStripMenuItem.Name = "createIndexesToolStripMenuItem";
             createIndexesToolStripMenuItem.Size = new Size(286, 22);
             createIndexesToolStripMenuItem.Text = "Create indexes";
+            createIndexesToolStripMenuItem.Click += createIndexesToolStripMenuItem_Click;
             // 
             // deleteATTNumberToolStripMenuItem
             // 
             deleteATTNumberToolStripMenuItem.Name = "deleteATTNumberToolStripMenuItem";
             deleteATTNumberToolStripMenuItem.Size = new Size(286, 22);
             deleteATTNumberToolStripMenuItem.Text = "Delete a TT number";
+            deleteATTNumberToolStripMenuItem.Click += deleteATTNumberToolStripMenuItem_Click;
             // 
             // deleteEntryForThisFimToolStripMenuItem
             // 

@@ -144,11 +144,16 @@ public partial class frmDbLocationSetup : Form
             Directory.CreateDirectory(DBLocation);
             // Image folders sit beside the database file, or inside the FilmBrowserData subfolder
             // when that box is checked, since DBLocation always ends in a backslash.
-            Directory.CreateDirectory(DBLocation + "actorpics");
-            Directory.CreateDirectory(DBLocation + "filmposters");
+            Directory.CreateDirectory(DBLocation + "ActorPics");
+            Directory.CreateDirectory(DBLocation + "FilmPosters");
 
             Program.dataBaseName = DBFileName;
             Program.dataLocation = DBLocation;
+
+            // Every form shares this connection, so it is pointed at the chosen file.
+            _conn.Close();
+            _conn.ConnectionString = Program.ConnectionString(DBLocation + DBFileName);
+            _conn.Open();
 
             // Only a new database gets tables; an opened file is used as it is.
             if (OldOrnew == "new")

@@ -1371,7 +1371,7 @@ namespace FilmBrowser
                 if (cellval == Base6.friendlyName)
                 {
                     Echo(cellval + "   " + Base6.friendlyName);
-                    dataGridView1.Rows[i].Cells[0].Selected = true;
+                    dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                     dataGridView1.FirstDisplayedScrollingRowIndex = i;
                     dataGridView1.Update();
                 }
@@ -1553,7 +1553,7 @@ namespace FilmBrowser
                     {
                         Echo("SCAN: Beginning DL for Movie >>>" + cellval + "<<<  DL list total is " + Program.mainMovieThreadCount.Count);
                         //got red row to do
-                        dataGridView1.Rows[i].Cells[0].Selected = true;
+                        dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                         dataGridView1.FirstDisplayedScrollingRowIndex = i;
                         //start DL process for it
                         Task.Factory.StartNew(() => GOAsync("cellSingleClick"));

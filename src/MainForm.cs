@@ -1295,7 +1295,7 @@ namespace FilmBrowser
 
             // reload grid because path of movie has changed
             refreshGrid(currentDir);
-            dataGridView1.CurrentCell = dataGridView1.Rows[rowNumber].Cells[0];
+            dataGridView1.CurrentCell = dataGridView1.Rows[Math.Min(rowNumber, dataGridView1.RowCount - 1)].Cells[0];
 
         }
 

@@ -230,9 +230,9 @@ namespace FilmBrowser
                     t = t.Replace("-", "");
                     t = t.Replace(".", "");
                     t = t.Replace("-", "");
-                    // Column 6 is the Filtername column added by the stage 1 query as a
-                    // placeholder, which is overwritten here.
-                    dataGridView1.Rows[cnt].Cells[6].Value = t;
+                    // Filtername is the column added by the stage 1 query as a placeholder,
+                    // which is overwritten here.
+                    dataGridView1.Rows[cnt].Cells["Filtername"].Value = t;
 
 
                     // The value reaches 100 at row 10 and keeps rising beyond it, so the label can
@@ -291,7 +291,7 @@ namespace FilmBrowser
             {
                 // Sorting on the cleaned-title column puts matching titles in adjacent rows, which
                 // is what the stage 4 neighbour comparison relies on.
-                dataGridView1.Sort(dataGridView1.Columns[6], System.ComponentModel.ListSortDirection.Ascending);
+                dataGridView1.Sort(dataGridView1.Columns["Filtername"], System.ComponentModel.ListSortDirection.Ascending);
                 resize();
                 backgroundWorker1.RunWorkerAsync();
             }
@@ -390,9 +390,9 @@ namespace FilmBrowser
                 // check below finds them.
                 dataGridView1.Sort(dataGridView1.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
                 {
-                    // The bound stops one row earlier than in the title pass, so the last data
-                    // pair is never compared.
-                    for (int cnt = 0; cnt <= this.dataGridView1.RowCount - 4; cnt++)
+                    // As in the title pass, the bound stops before the last data row and the
+                    // new-row placeholder so that cnt + 1 stays inside the grid.
+                    for (int cnt = 0; cnt <= this.dataGridView1.RowCount - 3; cnt++)
                     {
                         String FIRST = dataGridView1.Rows[cnt].Cells["TTnumber"].Value.ToString();
                         String SECOND = dataGridView1.Rows[cnt + 1].Cells["TTnumber"].Value.ToString();

@@ -1660,13 +1660,13 @@ namespace FilmBrowser
 
         private void reindexToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            _dbAccess.reindex("all");
+            _dbAccess.reindex("");
         }
 
         private void dropIndexesToolStripMenuItem_Click(object sender, EventArgs e)
         { 
             Echo("Deleting Indexes");
-            _dbAccess.deleteOrReindexAllIndexes("delete","all");
+            _dbAccess.deleteOrReindexAllIndexes("delete","");
             Echo("done");
         }
 
@@ -1843,7 +1843,7 @@ namespace FilmBrowser
             //deleting this ttnumber from this films, or from the grid, should be the same as down below
             //first job is to delete this ttnumber, making its name go red and its ttnumber blank.
             string ttToDelete = Microsoft.VisualBasic.Interaction.InputBox("Type the TTnumber to be deleted", "Title", "Default", -1, -1);
-            DeleteEntryFromDatabase(base1);
+            DeleteEntryFromDatabase(new filmBase { ttNumber = ttToDelete, actualName = "", filePath = "" });
 
             // make the corresponding grid row go red so the user notices it
             

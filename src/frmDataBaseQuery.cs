@@ -587,7 +587,7 @@ namespace FilmBrowser
             }
             if (job == "Reindex")
             {
-               _dbAccess.reindex("REINDEX");
+               _dbAccess.reindex("");
 
             }
             stopwatch.Stop();

@@ -4,6 +4,7 @@
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN=${RUN:-$ROOT/.run}
 mkdir -p "$RUN/home"
+RUN=$(cd "$RUN" && pwd)
 export HOME="$RUN/home"
 export MONO_IOMAP=all
 export PATH="$ROOT/stubs/bin:$PATH"

@@ -8,7 +8,7 @@ export RUN=${RUN:-$(dirname "$0")/../.run/test} SITE_PORT=${SITE_PORT:-8898} XVF
 rm -rf "$RUN/home/.mono/registry"
 source "$(dirname "$0")/env.sh"
 status=0
-mono "$runner/xunit.console.exe" "$ROOT/tests/FilmBrowser.Tests/bin/Debug/net48/FilmBrowser.Tests.dll" -noshadow \
+mono "$runner/xunit.console.exe" "$ROOT/tests/FilmBrowser.Tests/bin/Debug/net48/FilmBrowser.Tests.dll" -noshadow -appdomains denied \
   -xml "$RUN/results.xml" || status=$?
 python3 - "$RUN/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -1,6 +1,5 @@
 using FilmBrowser;
 using Microsoft.Data.Sqlite;
-using System.Reflection;
 
 namespace FilmBrowser.Tests
 {
@@ -23,7 +22,7 @@ namespace FilmBrowser.Tests
                 setup.DBLocation = Folder;
                 setup.DBFileName = "films.db";
                 setup.OldOrnew = "new";
-                Invoke(setup, "btnOK_Click", null, EventArgs.Empty);
+                Ui.Call(setup, "btnOK_Click", null, EventArgs.Empty);
             }
         }
 
@@ -36,12 +35,6 @@ namespace FilmBrowser.Tests
                 cmd.CommandText = sql;
                 return cmd.ExecuteScalar();
             }
-        }
-
-        /// <summary>Calls a form's private event handler, as a click would.</summary>
-        public static object Invoke(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
         public void Dispose()

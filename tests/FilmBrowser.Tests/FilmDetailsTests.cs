@@ -1,0 +1,71 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.Web.WebView2.Core;
+
+namespace FilmBrowser.Tests
+{
+    /// <summary>
+    /// Film details fetched from the site replacement (stubs/site) and stored, as the main window
+    /// runs it.
+    /// </summary>
+    public class FilmDetailsTests
+    {
+        [Fact]
+        public void NewFilmIsFoundFetchedStoredAndShownThenReadBackFromTheDatabase()
+        {
+            using (var window = new MainWindow("Titanic (1997).mkv"))
+            {
+                Assert.Equal(Color.LightPink, window.Colour("Titanic (1997)"));
+                window.Go("Titanic (1997)");
+                Ui.Until(() => window.Colour("Titanic (1997)") == Color.LightGreen);
+                Ui.Until(() => Program.mainMovieThreadCount.Count == 0);
+
+                var db = window.Db;
+                Assert.Equal("tt0120338", db.Scalar("SELECT TTnumber FROM FilmIdentity WHERE FileTitle = 'Titanic (1997).mkv'"));
+                Assert.Equal("Titanic|Drama,Romance|PG-13|James Cameron|1997|Movie",
+                    db.Scalar("SELECT FilmTitle || '|' || Genres || '|' || RatingCert || '|' || Director || '|' || Year || '|' || TVorMovie FROM TitleSecondaryData"));
+                Assert.Equal(3L, db.Scalar("SELECT count(*) FROM ActorHistory WHERE TTNumber = 'tt0120338'"));
+                Assert.Contains("Still sails", (string)db.Scalar("SELECT ReviewSource FROM TitlePrimaryData"));
+                Assert.Contains("84 years later", (string)db.Scalar("SELECT PlotSource FROM TitlePrimaryData"));
+                Assert.True(File.Exists(db.Folder + "FilmPosters/titanic_poster.jpg"));
+                Assert.True(File.Exists(db.Folder + "ActorPics/winslet.jpg"));
+                Assert.Equal("Titanic", Ui.Field<Label>(window.Form, "lblTitle").Text);
+                Assert.True(Ui.Field<Button>(window.Form, "btnTrailer").Enabled);
+
+                int navigations = 0;
+                window.Form.WebViewCore.NavigationCompleted += (s, e) => navigations++;
+                window.Go("Titanic (1997)");
+                Assert.Equal(0, navigations);
+                Assert.Contains("Kate Winslet", Program.CastHTML);
+            }
+        }
+
+        [Fact]
+        public void FilmTheSearchDoesNotFindEndsInTheErrorPageAndStaysRed()
+        {
+            using (var window = new MainWindow("Nothing Like It 2021.mp4"))
+            {
+                window.Go("Nothing Like It 2021");
+                Assert.Equal(Color.LightPink, window.Colour("Nothing Like It 2021"));
+                Assert.Equal(0L, window.Db.Scalar("SELECT count(*) FROM FilmIdentity"));
+                Assert.Contains("find/?q=Nothing%20Like%20It%202021", Program.lastSearchURL);
+            }
+        }
+
+        [Fact]
+        public void WrongTitleDialogPointsTheFileAtTheRightFilmWhichIsFetched()
+        {
+            using (var window = new MainWindow("Nothing Like It 2021.mp4"))
+            {
+                new frmWrongTitleForm(window.FullPath("Nothing Like It 2021"), "Nothing Like It 2021", window.Db.Conn, window.Db.Lock)
+                    .PointFileAt("tt0052357");
+                Ui.Call(window.Form, "refreshGrid", window.Path.Text);
+                Assert.Equal(Color.LightGreen, window.Colour("Nothing Like It 2021"));
+
+                window.Go("Nothing Like It 2021");
+                Ui.Until(() => window.Db.Scalar("SELECT FilmTitle FROM TitleSecondaryData") as string == "Vertigo");
+                Ui.Until(() => Program.mainMovieThreadCount.Count == 0);
+            }
+        }
+    }
+}

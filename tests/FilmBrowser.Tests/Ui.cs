@@ -1,0 +1,76 @@
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FilmBrowser.Tests
+{
+    /// <summary>
+    /// Drives forms as a person would: their handlers, with the message loop pumped while the
+    /// program works, and message boxes answered.
+    /// </summary>
+    public static class Ui
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Calls a form's private method, such as an event handler.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(method, Members).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Members).GetValue(target);
+        }
+
+        /// <summary>Pumps the message loop until the task has finished.</summary>
+        public static void Wait(Task task, int seconds = 30)
+        {
+            Until(() => task.IsCompleted, seconds);
+            task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>Pumps the message loop until the condition holds.</summary>
+        public static void Until(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action, answering every message box it shows; returns how many it showed.
+        /// </summary>
+        public static int Answering(DialogResult answer, Action action)
+        {
+            int shown = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        shown++;
+                        box.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+    }
+}

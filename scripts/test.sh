@@ -8,8 +8,11 @@ export RUN=${RUN:-$(dirname "$0")/../.run/test} SITE_PORT=${SITE_PORT:-8898} XVF
 rm -rf "$RUN/home/.mono/registry"
 source "$(dirname "$0")/env.sh"
 status=0
-mono "$runner/xunit.console.exe" "$ROOT/tests/FilmBrowser.Tests/bin/Debug/net48/FilmBrowser.Tests.dll" -noshadow -appdomains denied \
-  -xml "$RUN/results.xml" || status=$?
+# The runner sits beside the tests, so that the program finds its Version folder where it
+# looks, beside the entry program.
+bin="$ROOT/tests/FilmBrowser.Tests/bin/Debug/net48"
+cp "$runner"/xunit.console.exe* "$runner"/xunit.runner.*.dll "$runner"/xunit.abstractions.dll "$bin"/
+mono "$bin/xunit.console.exe" "$bin/FilmBrowser.Tests.dll" -noshadow -appdomains denied -xml "$RUN/results.xml" || status=$?
 python3 - "$RUN/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")

@@ -39,6 +39,12 @@ namespace FilmBrowser.Tests
             task.GetAwaiter().GetResult();
         }
 
+        public static T Run<T>(Task<T> task)
+        {
+            Wait(task);
+            return task.Result;
+        }
+
         /// <summary>Pumps the message loop until the condition holds.</summary>
         public static void Until(Func<bool> condition, int seconds = 30)
         {

@@ -35,6 +35,9 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=${XVFB_DISPLAY:-:97}
   Xvfb "$DISPLAY" -screen 0 1600x1000x24 >"$RUN/xvfb.log" 2>&1 &
   XVFB_PID=$!
-  sleep 1
+  for _ in $(seq 100); do
+    [ -e "/tmp/.X11-unix/X${DISPLAY#:}" ] && break
+    sleep 0.1
+  done
 fi
 trap 'kill $SITE_PID $XVFB_PID 2>/dev/null' EXIT

@@ -28,12 +28,30 @@ namespace FilmBrowser.Tests
 
         internal SQLiteManager Manager => new SQLiteManager(Conn, Lock);
 
-        public object Scalar(string sql)
+        public object Scalar(string sql, params object[] values)
         {
             using (var cmd = Conn.CreateCommand())
             {
                 cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
                 return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// A film as a fetch leaves it: its file in FilmIdentity, its details in
+        /// TitleSecondaryData and its actors in ActorHistory.
+        /// </summary>
+        public void AddFilm(string tt, string title, string genres, int year, double score, string filePath, string fileName, params string[] actors)
+        {
+            Manager.newIDtableEntry(new filmBase { ttNumber = tt, friendlyName = title, actualName = fileName, filePath = filePath, fileSize = 11000000 });
+            Scalar("INSERT INTO TitleSecondaryData (TTNumber, FilmTitle, Genres, Year, Score, Keywords) VALUES (@p0, @p1, @p2, @p3, @p4, 'kw')", tt, title, genres, year, score);
+            foreach (string actor in actors)
+            {
+                Scalar("INSERT INTO ActorHistory (TTNumber, ActorName) VALUES (@p0, @p1)", tt, actor);
             }
         }
 

@@ -62,21 +62,38 @@ namespace FilmBrowser.Tests
         /// </summary>
         public static int Answering(DialogResult answer, Action action)
         {
-            int shown = 0;
+            return Answering(box => box.DialogResult = answer, action);
+        }
+
+        /// <summary>
+        /// Runs the action, answering every dialog that it opens with answer; returns how many it
+        /// opened.
+        /// </summary>
+        public static int Answering(Action<Form> answer, Action action)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var answered = new List<Form>();
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !before.Contains(f) && !answered.Contains(f)).ToList())
                     {
-                        shown++;
-                        box.DialogResult = answer;
+                        answered.Add(dialog);
+                        answer(dialog);
                     }
                 };
                 timer.Start();
                 action();
             }
-            return shown;
+            return answered.Count;
+        }
+
+        /// <summary>Types text into the dialog's text box and presses OK.</summary>
+        public static void TypeAndOK(Form dialog, string text)
+        {
+            dialog.Controls.OfType<TextBox>().Single().Text = text;
+            dialog.DialogResult = DialogResult.OK;
         }
     }
 }

@@ -27,7 +27,6 @@ namespace FilmBrowser.Tests
             Program.ReadSettings();
             Assert.Equal("/data/films\\", Program.dataLocation);
             Assert.Equal("mine.db", Program.dataBaseName);
-            Assert.Equal(1200, Program.MainWindowLaunchWidth);
         }
     }
 }

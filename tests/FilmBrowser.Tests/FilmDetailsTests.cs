@@ -67,5 +67,56 @@ namespace FilmBrowser.Tests
                 Ui.Until(() => Program.mainMovieThreadCount.Count == 0);
             }
         }
+
+        [Fact]
+        public void ReDownloadDeletesTheFilmsDataAndFetchesItAgain()
+        {
+            using (var window = new MainWindow("Rocky.mkv"))
+            {
+                window.Go("Rocky");
+                Ui.Until(() => window.Colour("Rocky") == Color.LightGreen && Program.mainMovieThreadCount.Count == 0);
+                window.Db.Scalar("UPDATE TitleSecondaryData SET FilmTitle = 'changed'");
+
+                Ui.Call(window.Form, "reDownloadDataForThisMovieToolStripMenuItem_Click", null, EventArgs.Empty);
+                Ui.Until(() => window.Db.Scalar("SELECT FilmTitle FROM TitleSecondaryData") as string == "Rocky");
+                Ui.Until(() => window.Colour("Rocky") == Color.LightGreen && Program.mainMovieThreadCount.Count == 0);
+                Assert.Equal(1L, window.Db.Scalar("SELECT count(*) FROM FilmIdentity"));
+                Assert.Equal(2L, window.Db.Scalar("SELECT count(*) FROM ActorHistory"));
+            }
+        }
+
+        [Fact]
+        public void ScanFetchesEveryRedRowInTurnThenStops()
+        {
+            using (var window = new MainWindow("Vertigo.avi", "Casablanca(1942).mkv"))
+            {
+                Ui.Call(window.Form, "scanThisFolderToolStripMenuItem_Click", null, EventArgs.Empty);
+                Ui.Until(() => !Program.scanning, 120);
+                Assert.Equal(Color.LightGreen, window.Colour("Vertigo"));
+                Assert.Equal(Color.LightGreen, window.Colour("Casablanca(1942)"));
+                Assert.Equal("Casablanca,Vertigo", window.Db.Scalar("SELECT group_concat(FilmTitle) FROM (SELECT FilmTitle FROM TitleSecondaryData ORDER BY 1)"));
+            }
+        }
+
+        [Fact]
+        public void DevTestButtonFetchesATitlePageAndLogsItsLength()
+        {
+            using (var window = new MainWindow())
+            {
+                TextWriter console = Console.Out;
+                var log = new StringWriter();
+                Console.SetOut(TextWriter.Synchronized(log));
+                try
+                {
+                    Ui.Call(window.Form, "BtnDevTest_Click", null, EventArgs.Empty);
+                    Ui.Until(() => log.ToString().Contains("Source len: "));
+                }
+                finally
+                {
+                    Console.SetOut(console);
+                }
+                Assert.Contains("Navigating to https://www.imdb.com/title/tt15047880", log.ToString());
+            }
+        }
     }
 }

@@ -44,12 +44,9 @@ namespace Microsoft.Web.WebView2.Core
         public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
         internal event Action<string> DocumentChanged;
 
-        public string Source { get; private set; } = "about:blank";
-
         /// <summary>Starts loading the URL; NavigationCompleted is raised when it has loaded or failed.</summary>
         public void Navigate(string uri)
         {
-            Source = uri;
             _ = LoadAsync(uri);
         }
 
@@ -85,7 +82,6 @@ namespace Microsoft.Web.WebView2.Core
 
         public void NavigateToString(string htmlContent)
         {
-            Source = "about:blank";
             SetDocument(htmlContent ?? "");
         }
 
@@ -113,7 +109,6 @@ namespace Microsoft.Web.WebView2.WinForms
 {
     public class CoreWebView2CreationProperties
     {
-        public string UserDataFolder { get; set; }
     }
 
     /// <summary>The control: a read-only text view of the current document.</summary>

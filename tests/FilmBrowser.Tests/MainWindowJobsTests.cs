@@ -45,6 +45,20 @@ namespace FilmBrowser.Tests
         }
 
         [Fact]
+        public void ShowInFolderHandsExplorerTheFilmsPath()
+        {
+            using (var window = new MainWindow("Rocky.mkv"))
+            {
+                string log = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "stand-ins.log");
+                File.Delete(log);
+                window.Grid.CurrentCell = window.Row("Rocky").Cells[0];
+                Ui.Call(window.Form, "btnShowFolder_Click", null, Click);
+                Ui.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("\n"));
+                Assert.Equal("explorer.exe /select, " + window.FullPath("Rocky") + "\n", File.ReadAllText(log));
+            }
+        }
+
+        [Fact]
         public void DemoModeMakesTheDemoFolderAndListsIt()
         {
             using (var window = new MainWindow())

@@ -403,7 +403,7 @@ namespace FilmBrowser
                     cmd.Parameters.AddWithValue("@kw", TheContents.keywords);
                     cmd.Parameters.AddWithValue("@gn", TheContents.Stringify(TheContents.genre));
                     cmd.Parameters.AddWithValue("@rc", TheContents.contentRating);
-                    cmd.Parameters.AddWithValue("@sc", (float)TheContents.aggregateRating.ratingValue);
+                    cmd.Parameters.AddWithValue("@sc", TheContents.aggregateRating.ratingValue);
                     // Takes the first four characters of datePublished as the year, so
                     // "1999-05-21" stores 1999; a shorter or non-numeric date throws here after
                     // the row has already been recreated with only TTNumber.

@@ -500,7 +500,7 @@ namespace FilmBrowser
             //=                                                                                                                         =
             Echo("Turning Red to Green as film data now aquired");
             foreach (DataGridViewRow checkrow in dataGridView1.Rows) 
-            {              if (checkrow.Cells["Friendly name"].Value.ToString() == base5.friendlyName)
+            {              if (checkrow.Cells["Actual name"].Value.ToString() == base5.actualName)
                 {
                     Echo("Setting row to green for " + base5.friendlyName);
                     checkrow.DefaultCellStyle.BackColor = Color.LightGreen;
@@ -950,7 +950,7 @@ namespace FilmBrowser
                 {
                     filmCount = filmCount + 1;
 
-                    titleString = fs.filterName(file.Name.ToString());
+                    titleString = cbxUseFilters.Checked ? fs.filterName(file.Name.ToString()) : file.Name.ToString();
                     table1.Rows.Add(titleString, file.Name.ToString(), "ttXxx1", path, file.Length);
                 }
             }
@@ -1420,6 +1420,7 @@ namespace FilmBrowser
         {
             // = = = = = = = = =  CLICE TO MAKE THE NOTICE OF WHAT WE ARE DOING GO AWAY = = = = = = = == 
             console1.Visible = true;
+            console1.BringToFront();
         }
 
         private void btnForward_Click(object sender, EventArgs e)

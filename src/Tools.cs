@@ -89,6 +89,7 @@ namespace FilmBrowser
             {
                 string filepath = @"c:\temp\fb\" + filenname;
                 Echo($@"SAVING to {filepath}(length " + theDataToBeSaved.Length.ToString() + ")");
+                Directory.CreateDirectory(@"c:\temp\fb\");
                 File.WriteAllText(filepath, theDataToBeSaved);
             }
             else

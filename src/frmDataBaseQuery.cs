@@ -585,6 +585,10 @@ namespace FilmBrowser
                 _dbAccess.createIndexes();
 
             }
+            if (job == "CreateIndexes")
+            {
+                _dbAccess.createIndexes();
+            }
             if (job == "Reindex")
             {
                _dbAccess.reindex("");

@@ -41,6 +41,17 @@ namespace FilmBrowser.Tests
         }
 
         [Fact]
+        public void FilmWithTextAfterItsYearTurnsGreenWithItsTTNumber()
+        {
+            using (var window = new MainWindow("Vertigo (1958) DVDRip.avi"))
+            {
+                window.Go("Vertigo (1958) DVDRip");
+                Ui.Until(() => window.Colour("Vertigo (1958) DVDRip") == Color.LightGreen && Program.mainMovieThreadCount.Count == 0);
+                Assert.Equal("tt0052357", window.Row("Vertigo (1958) DVDRip").Cells["TT number"].Value);
+            }
+        }
+
+        [Fact]
         public void FilmTheSearchDoesNotFindEndsInTheErrorPageAndStaysRed()
         {
             using (var window = new MainWindow("Nothing Like It 2021.mp4"))

@@ -71,6 +71,18 @@ namespace FilmBrowser.Tests
             Assert.Equal("Rocky", Titles());
         }
 
+        [Fact]
+        public void MakeIndexesCreatesTheDroppedIndexes()
+        {
+            db.Manager.deleteOrReindexAllIndexes("delete", "");
+            dialog.Show();
+            var worker = Ui.Field<System.ComponentModel.BackgroundWorker>(dialog, "backgroundWorker2");
+            Ui.Until(() => !worker.IsBusy);
+            Ui.Call(dialog, "btnCraIndex_Click", null, EventArgs.Empty);
+            Ui.Until(() => !worker.IsBusy);
+            Assert.Equal(9L, db.Scalar("SELECT count(*) FROM sqlite_master WHERE type = 'index'"));
+        }
+
         public void Dispose()
         {
             dialog.Dispose();

@@ -1009,7 +1009,7 @@ namespace FilmBrowser
 
         private void cbxUseFilters_CheckedChanged(object sender, EventArgs e)
         {
-            cmbPath.Text = currentDir; // refresh the grid to show filtered names
+            refreshGrid(currentDir); // refresh the grid to show filtered names
         }
         
 

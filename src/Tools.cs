@@ -89,7 +89,7 @@ namespace FilmBrowser
             {
                 string filepath = @"c:\temp\fb\" + filenname;
                 Echo($@"SAVING to {filepath}(length " + theDataToBeSaved.Length.ToString() + ")");
-                Directory.CreateDirectory(@"c:\temp\fb\");
+                Directory.CreateDirectory(@"c:\temp\fb\".Replace('\\', Path.DirectorySeparatorChar));
                 File.WriteAllText(filepath, theDataToBeSaved);
             }
             else

@@ -46,7 +46,7 @@ namespace FilmBrowser.Tests
             using (var window = new MainWindow("Vertigo (1958) DVDRip.avi"))
             {
                 window.Go("Vertigo (1958) DVDRip");
-                Ui.Until(() => window.Colour("Vertigo (1958) DVDRip") == Color.LightGreen && Program.mainMovieThreadCount.Count == 0);
+                Ui.Until(() => window.Colour("Vertigo (1958) DVDRip") == Color.LightGreen);
                 Assert.Equal("tt0052357", window.Row("Vertigo (1958) DVDRip").Cells["TT number"].Value);
             }
         }

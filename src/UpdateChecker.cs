@@ -93,7 +93,7 @@ namespace FilmBrowser
                 Echo($"Downloading latest installer");
                 Echo("to " + Program.FilmBrowserTempFilesPath);
 
-                var theURL = (@"http://www.updates.example/files/FilmBrowserSetup.exe");
+                var theURL = (@"https://www.updates.example/files/FilmBrowserSetup.exe");
                 using (WebClient client = new WebClient())
                 {
                     client.DownloadFile(theURL, Program.FilmBrowserTempFilesPath +   @"\FilmBrowserSetup.exe");
@@ -129,12 +129,14 @@ namespace FilmBrowser
                 else
                 {
                     Echo($"Installer hasnt downloaded");
+                    MessageBox.Show("The update could not be downloaded", "FilmBrowser Update");
                 }
             }
             catch (Exception e)
             {
                 Echo($"************* fail downloading updated installer ****************");
                 Echo($"{e.Message}");
+                MessageBox.Show("The update could not be downloaded: " + e.Message, "FilmBrowser Update");
             }
         }
 
@@ -154,7 +156,7 @@ namespace FilmBrowser
 
 
             // .NET Version is immutable so re-create it manually
-            System.Version newversion = new System.Version(vers.Major, vers.Minor, vers.Build + 1, vers.Revision);
+            System.Version newversion = new System.Version(vers.Major, vers.Minor, vers.Build + 1, Math.Max(vers.Revision, 0));
             Echo("New version: " + newversion);
 
             // write to local version file - in % baseDIR% 
@@ -177,7 +179,7 @@ namespace FilmBrowser
             {
                 Echo($"Attempting Downloading ServerVersion.txt from site");
                 Echo("to " + Program.FilmBrowserTempFilesPath);
-                var theURL = (@"http://www.updates.example/files/ServerVersion.txt");
+                var theURL = (@"https://www.updates.example/files/ServerVersion.txt");
                 using (WebClient client = new WebClient())
                 {
                     client.DownloadFile(theURL, Program.FilmBrowserTempFilesPath + @"\ServerVersion.txt");
@@ -187,6 +189,7 @@ namespace FilmBrowser
             {
                 Echo($"************* fail downloading server version text file ****************");
                 Echo($"{e.Message}");
+                throw;
             }
         }
        

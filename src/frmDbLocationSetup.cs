@@ -89,12 +89,12 @@ public partial class frmDbLocationSetup : Form
             }
             DBFileName = Path.GetFileName(frm.FileName);
             // The trailing backslash lets "actorpics" and the file name be joined by plain
-            // concatenation later on.
-            DBLocation = Path.GetDirectoryName(frm.FileName) + "\\";
+            // concatenation later on; a checked box adds its subfolder, as checking it does.
+            DBLocation = Path.GetDirectoryName(frm.FileName) + "\\" + (chkBoxUseContainingFolder.Checked ? "FilmBrowserData\\" : "");
             lblNewFilename.Text = "Filename: " + DBFileName;
             lblNewFoldername.Text = "Folder:" + DBLocation;
-            // The Program globals change as soon as a file is picked, before OK; Cancel leaves
-            // them changed.
+            // The Program globals change as soon as a file is picked, before OK; Cancel reads
+            // them back from the registry.
             Program.dataLocation = DBLocation;
             Program.dataBaseName = DBFileName;
             btnOK.Enabled = true;
@@ -123,13 +123,12 @@ public partial class frmDbLocationSetup : Form
                 lblNewFoldername.Text = "Folder: " + DBLocation;
                 btnOK.Enabled = true;
 
+                Program.dataLocation = DBLocation;
+                Program.dataBaseName = DBFileName;
             }
 
-            // These run even when the dialog was cancelled or the file was not found, so the
-            // globals take whatever DBLocation and DBFileName already held.
-            Program.dataLocation = DBLocation;
-            Program.dataBaseName = DBFileName;
-            chkBoxUseContainingFolder.Enabled = true;
+            // An existing database stays where it is, so the subfolder box does not apply to it.
+            chkBoxUseContainingFolder.Enabled = false;
 
             Echo("Relocate to existing: " + DBLocation + "\\" + DBFileName);
            
@@ -168,7 +167,8 @@ public partial class frmDbLocationSetup : Form
 
         private void btncancel_Click(object sender, EventArgs e)
         {
-            // Cancel
+            // Cancel: the location goes back to the one the registry still holds
+            Program.ReadSettings();
             Close();
         }
 
@@ -189,14 +189,13 @@ public partial class frmDbLocationSetup : Form
         {
             if (chkBoxUseContainingFolder.Checked)
             {
-                // Runs on every Checked change, so each check appends "FilmBrowserData\" again to
-                // whatever DBLocation holds; unchecking removes every occurrence of that text from
-                // the path, wherever it appears.
+                // Runs on every Checked change, so each check appends "FilmBrowserData\" to
+                // whatever DBLocation holds; unchecking removes that last folder again.
                 DBLocation = DBLocation + "FilmBrowserData\\";
             }
-            else
+            else if (DBLocation.EndsWith("FilmBrowserData\\"))
             {
-                DBLocation = DBLocation.Replace("FilmBrowserData\\", "");
+                DBLocation = DBLocation.Substring(0, DBLocation.Length - "FilmBrowserData\\".Length);
             }
             lblNewFoldername.Text = "Folder: " + DBLocation;
         }

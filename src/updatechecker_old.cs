@@ -62,6 +62,7 @@ namespace FilmBrowser
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
 
         private long bytes_total;
+        private bool downloadHandlersAdded = false;
         public UpdateChecker_old()
         {
             Echo("CONSTRUCTOR UpdateChecker_old starting");
@@ -244,7 +245,7 @@ namespace FilmBrowser
                 System.IO.File.Copy(@"Y:\Source\FilmBrowserWebsite\Zenritra.github.io\files\FilmBrowser.zip", zipFolder + "FilmBrowser.zip");
                     zipfilename = "dummyfile.xyz";
                 }
-                string url = "http://filmbrowser.example/files/" + zipfilename;
+                string url = "https://filmbrowser.example/files/" + zipfilename;
 
                 Echo("");
                 Echo("Downloading main file: " + zipfilename + "\n from " + url + "\n to " + zipFolder + zipfilename);
@@ -258,9 +259,12 @@ namespace FilmBrowser
 
             }
 
-            
+            // The handlers are added on the first click only, so a later click does not run them twice.
+            if (downloadHandlersAdded) { return; }
+            downloadHandlersAdded = true;
             webClient1.DownloadProgressChanged += (s, ex) =>
             {
+                bytes_total = ex.TotalBytesToReceive;
                 progressBar1.Value = ex.ProgressPercentage;
                 progressBar1.Refresh();
                                           
@@ -268,7 +272,7 @@ namespace FilmBrowser
                 if (stopwatch1.ElapsedMilliseconds >= 1000) {
                     try
                     {
-                        float t = (stopwatch1.ElapsedMilliseconds) / 1000;
+                        float t = (stopwatch1.ElapsedMilliseconds) / 1000f;
 
                         lblDLTimeElapsedResult.Text = t.ToString() + " seconds";
                         lblDLTimeElapsedResult.Refresh();
@@ -278,7 +282,7 @@ namespace FilmBrowser
                         int seconds = (int)Math.Round(t2 * percentLeft);
 
 
-                        lblDLTimeRemainResult.Text = seconds.ToString() + " seconds";
+                        lblDLTimeRemainResult.Text = ex.ProgressPercentage > 0 ? seconds.ToString() + " seconds" : "";
                         lblDLTimeRemainResult.Refresh();
 
                         lblDLpercentResult.Text = ex.ProgressPercentage.ToString() + " %";
@@ -290,7 +294,7 @@ namespace FilmBrowser
                         lblDLDLRemainingResult.Text = formatBytes((bytes_total - ((bytes_total / 100) * ex.ProgressPercentage)));
                         lblDLDLRemainingResult.Refresh();
 
-                        lblDLSpeedResult.Text = (formatBytes((bytes_total / 100) * ex.ProgressPercentage / stopwatch1.Elapsed.Seconds)) + "  per second";
+                        lblDLSpeedResult.Text = (formatBytes((bytes_total / 100) * ex.ProgressPercentage / stopwatch1.Elapsed.TotalSeconds)) + "  per second";
 
                     }
                     catch
@@ -313,6 +317,14 @@ namespace FilmBrowser
                 zipfilename = "FilmBrowser.zip";
                 progressBar1.Visible = false;
                 btnUpdateYes.Enabled = true;
+
+                // A failed or cancelled download leaves the installed program as it is.
+                if (ex.Error != null || ex.Cancelled)
+                {
+                    Echo("Download failed: " + (ex.Error?.Message ?? "cancelled"));
+                    lblUpdateStatusResult.Text = "download failed";
+                    return;
+                }
 
                 Echo("Installing to " + InstallPathProgram);
 

@@ -89,6 +89,19 @@ namespace FilmBrowser.Tests
             return answered.Count;
         }
 
+        /// <summary>Types a path into a file dialog's file name box and presses its Save or Open button.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            List<Control> all = Descendants(dialog).ToList();
+            all.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
         /// <summary>Types text into the dialog's text box and presses OK.</summary>
         public static void TypeAndOK(Form dialog, string text)
         {

@@ -233,9 +233,8 @@ namespace FilmBrowser
                 }
             }
 
-            // A null or empty page skips this check and goes to the write branch, so only a page
-            // that is non-empty but too short is dropped.
-            if (!string.IsNullOrEmpty(PlotSource) && PlotSource.Length < 350000)
+            // A null, empty or too short page is dropped, and the stored plot stays as it was.
+            if (string.IsNullOrEmpty(PlotSource) || PlotSource.Length < 350000)
             {
                 Echo("WARNING: Failed to obtain a valid plot page after 3 attempts.");
             }
@@ -400,16 +399,15 @@ namespace FilmBrowser
 
                     cmd.Parameters.AddWithValue("@ft", TheContents.name);
                     cmd.Parameters.AddWithValue("@fp", obj.filePath);
-                    cmd.Parameters.AddWithValue("@kw", TheContents.keywords);
+                    cmd.Parameters.AddWithValue("@kw", (object)TheContents.keywords ?? DBNull.Value);
                     cmd.Parameters.AddWithValue("@gn", TheContents.Stringify(TheContents.genre));
-                    cmd.Parameters.AddWithValue("@rc", TheContents.contentRating);
-                    cmd.Parameters.AddWithValue("@sc", TheContents.aggregateRating.ratingValue);
+                    cmd.Parameters.AddWithValue("@rc", (object)TheContents.contentRating ?? DBNull.Value);
+                    cmd.Parameters.AddWithValue("@sc", (object)TheContents.aggregateRating?.ratingValue ?? DBNull.Value);
                     // Takes the first four characters of datePublished as the year, so
-                    // "1999-05-21" stores 1999; a shorter or non-numeric date throws here after
-                    // the row has already been recreated with only TTNumber.
-                    cmd.Parameters.AddWithValue("@yr", int.Parse(TheContents.datePublished.Substring(0, 4)));
-                    // Only the first director is stored; an empty director array throws here.
-                    cmd.Parameters.AddWithValue("@dr", TheContents.director[0].name);
+                    // "1999-05-21" stores 1999; a missing, shorter or non-numeric date stores null.
+                    cmd.Parameters.AddWithValue("@yr", (TheContents.datePublished ?? "").Length >= 4 && int.TryParse(TheContents.datePublished.Substring(0, 4), out int year) ? (object)year : DBNull.Value);
+                    // Only the first director is stored; none stores null.
+                    cmd.Parameters.AddWithValue("@dr", (object)TheContents.director?.FirstOrDefault()?.name ?? DBNull.Value);
                     cmd.Parameters.AddWithValue("@tvm", TheContents.Type);
 
                     cmd.Parameters.AddWithValue("@TTNumber", obj.ttNumber);
@@ -567,12 +565,16 @@ namespace FilmBrowser
             {
                 string ActorIMDBLink = GetHTMLTag(actorLine, "a", "data-testid", "");
                 ActorIMDBLink = ActorIMDBLink.Replace("href=\"/name/", "href=\"https://www.imdb.com/name/");
+                // A piece with no actor link holds no actor to name, store or show.
+                if (ActorIMDBLink.Length <= 1)
+                {
+                    continue;
+                }
 
                 string actorName = getActornameFromLink(ActorIMDBLink);
                 string actorNumber = getActorNumberFromLink(ActorIMDBLink);
 
-                // Every piece adds a history row, including ones later left out of the HTML for
-                // having no link.
+                // Every piece with a link adds a history row.
                 thisTable.Rows.Add(ttNumber, actorName, actorNumber);
 
 
@@ -592,13 +594,13 @@ namespace FilmBrowser
 
                 string RemotePic = GetHTMLTag(actorLine, "img alt", "src loading srcset", "src");
                 // Rewrites the image host prefix to the actorPics scheme so the page loads local
-                // copies; the File.Exists check uses this rewritten string, not a disk path.
+                // copies; the File.Exists check looks where downloadPicture saves the picture.
                 string LocalPathPic = RemotePic.Replace(@"https://m.media-amazon.com/images/M/", @"https://actorPics\");
                 string LocalImageRef = @"<img src=""" + LocalPathPic + @""">";
 
                 if (RemotePic.Length > 1)  //if we found a pic
                 {
-                    if (!File.Exists(LocalPathPic)) //download if don't have it
+                    if (!File.Exists(Program.dataLocation + @"ActorPics\" + RemotePic.Substring(RemotePic.LastIndexOf("/") + 1))) //download if don't have it
                     {
                         // Started without waiting, so the page can be shown before the photos have
                         // finished downloading.
@@ -770,7 +772,7 @@ namespace FilmBrowser
                         if (counter == 1) { returnStr = str2; }  //at moment only looking for the first one in case multiple
                         if (tagAttribs.Length == 0 && reqdAttrib.Length == 0) { return str2; }
 
-                        string thepartweneed = str2.Substring(str2.IndexOf(theTag) + theTag.Length, str2.IndexOf(">") + 2);
+                        string thepartweneed = str2.Substring(str2.IndexOf(theTag) + theTag.Length, str2.IndexOf(">") + 1 - (str2.IndexOf(theTag) + theTag.Length));
                         string[] tagAttribArray = tagAttribs.Split(new[] { " " }, StringSplitOptions.None);
                         bool AllParamsFound = true;
                         foreach (string param in tagAttribArray)

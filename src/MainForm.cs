@@ -216,7 +216,9 @@ namespace FilmBrowser
             string userDataFolder = @"C:\MyApp\UserData";
 
             var env = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-            await webView2_A.EnsureCoreWebView2Async(env);
+            // The same (default) environment as MainForm_Load_1 asks for, as a second call with
+            // another one throws.
+            await webView2_A.EnsureCoreWebView2Async(null);
             Echo("Webview21 now initialised");
 
             getTT = new GetaTTv2(webView2_A.CoreWebView2);
@@ -282,6 +284,7 @@ namespace FilmBrowser
                 dataGridView1.Rows[rowNumber].Selected = true;
                 rowNumber = dataGridView1.CurrentCell.RowIndex; // try again
                 DataGridViewRow row = dataGridView1.Rows[rowNumber];
+                    base1 = new filmBase(); // each GO fetches into its own film, so an earlier one still running keeps its own
                     base1.friendlyName = Convert.ToString(row.Cells["Friendly name"].Value);
                     base1.actualName = Convert.ToString(row.Cells["Actual Name"].Value);
                     base1.filePath = Convert.ToString(row.Cells["File path"].Value);
@@ -370,9 +373,10 @@ namespace FilmBrowser
                 {
                     SearchResultsHTML = "";
                     Echo("******** Search results returned robot check **********");
-                    System.Threading.Thread.Sleep(2000);
+                    await Task.Delay(2000);
                     string newsrc = await webView2_A.ExecuteScriptAsync("document.documentElement.outerHTML");  
                     Echo("src now length = " + newsrc.Length);
+                    Program.mainMovieThreadCount.Remove("Mainmovie " + Base2.friendlyName);
                     return;
                 }
 
@@ -387,7 +391,7 @@ namespace FilmBrowser
                     Echo("============  TTnumber " + Base2.ttNumber + " found for " + Base2.friendlyName + " ================");
                     _dbAccess.newIDtableEntry(Base2); //write new id etry to database
                     _dbAccess.newPrimaryDatatableEntry(Base2); //write new primary entry - creates skeleton row for efficiecy
-                    getStoreAndDisplayNewData(Base2);
+                    await getStoreAndDisplayNewData(Base2);
 
                 }
                 else
@@ -660,7 +664,7 @@ namespace FilmBrowser
             lblTVorMovieValue.Text = "TV Series or Movie: " + filmObject1.TVorMOV;
             lblGenresValues.Text = "Genres: " + filmObject1.genres;
             lblContentRatingValue.Text = "Cert:\n" + filmObject1.rating;
-            if (lblContentRatingValue.Text == "") { lblContentRatingValue.Text = "Unrated"; }
+            if (string.IsNullOrEmpty(filmObject1.rating)) { lblContentRatingValue.Text = "Unrated"; }
             lblScoreValue.Text = "Score: " + filmObject1.score.ToString();
             lblDirectorValue.Text = "Director: " + filmObject1.Director;
 
@@ -815,8 +819,10 @@ namespace FilmBrowser
             {
                 Echo("setting file pic: " + pathOrFile);
 
-                Image img = Image.FromFile(pathOrFile.Replace('\\', Path.DirectorySeparatorChar));  // tye in your full path to the bitmap file
-                pictureBox1.Image = new Bitmap(img);
+                using (Image img = Image.FromFile(pathOrFile.Replace('\\', Path.DirectorySeparatorChar)))  // tye in your full path to the bitmap file
+                {
+                    pictureBox1.Image = new Bitmap(img);
+                }
             }
 
             pictureBox1.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -889,7 +895,15 @@ namespace FilmBrowser
             
                 Echo(" Testing access to " + path);
                 DirectoryInfo dirInfo = new DirectoryInfo(path);
-                dirInfo.GetDirectories();
+                try
+                {
+                    dirInfo.GetDirectories();
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    Echo(" No access to " + path);
+                    return;
+                }
                 Echo(" Success");
             
 
@@ -1181,9 +1195,10 @@ namespace FilmBrowser
                    // populate cmbWatchlist with list names from filmwatchlists table
                     Lists = _dbAccess.GetWatchListList();
                     Lists.Sort();
+                    cmbWatchListsMW.Items.Clear();
                     foreach (string watchlist in Lists)
                     { cmbWatchListsMW.Items.Add(watchlist); }
-                    cmbWatchListsMW.Text = Lists[0];
+                    cmbWatchListsMW.Text = Lists.FirstOrDefault() ?? "";
                     cmbWatchListsMW_SelectedIndexChanged(null, null); // trigger refresh of watch list grid
                     break;
                 default:
@@ -1532,8 +1547,11 @@ namespace FilmBrowser
             //check threadcount doesnt contain the film to be downloaded
             //======  Find the red rows ========
             Echo("SCAN: ---------------------Finding next red row");
-            int grdRowCount = dataGridView1.RowCount;
             bool redRowsFound = false;
+            // The grid is read and GO started on the UI thread; only the waits below stay on this one.
+            Invoke(new Action(() =>
+            {
+            int grdRowCount = dataGridView1.RowCount;
             for (int i = 0; i < grdRowCount; i++)
 
             {
@@ -1557,13 +1575,14 @@ namespace FilmBrowser
                         dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                         dataGridView1.FirstDisplayedScrollingRowIndex = i;
                         //start DL process for it
-                        Task.Factory.StartNew(() => GOAsync("cellSingleClick"));
+                        GOAsync("cellSingleClick");
 
                         break;
                     }
                     else {Echo("SCAN: " + cellval + "IS in progress"); };
                 }
             }
+            }));
             if (redRowsFound == false) //stopping condition basically
             {
                 Program.scanning = false;
@@ -1685,24 +1704,24 @@ namespace FilmBrowser
             string DemoModeFolder = homeFolder + "\\FBDemoMode";
 
             Directory.CreateDirectory(DemoModeFolder);
-            File.Create(DemoModeFolder+ "\\Frankenstein (1931)");
-            File.Create(DemoModeFolder + "\\Triangle");
-            File.Create(DemoModeFolder + "\\Titanic(1997)");
-            File.Create(DemoModeFolder + "\\Poseidon(2006)");
-            File.Create(DemoModeFolder + "\\Armageddon(1998)");
-            File.Create(DemoModeFolder + "\\Clueless(1995)");
-            File.Create(DemoModeFolder + "\\Cars(2006)");
-            File.Create(DemoModeFolder + "\\Vertigo(1958)");
-            File.Create(DemoModeFolder + "\\Carrie(1976)");
-            File.Create(DemoModeFolder + "\\Twins(1988)");
-            File.Create(DemoModeFolder + "\\Rocky(1976)");
-            File.Create(DemoModeFolder + "\\Avatar(2009)");
-            File.Create(DemoModeFolder + "\\Stardust(2007)");
-            File.Create(DemoModeFolder + "\\Airplane!(1980)");
-            File.Create(DemoModeFolder + "\\Goodfellas(1990)");
-            File.Create(DemoModeFolder + "\\Speed(1994)");
-            File.Create(DemoModeFolder + "\\ Grease(1978)");
-            File.Create(DemoModeFolder + "\\Casablanca(1942)");
+            File.Create(DemoModeFolder+ "\\Frankenstein (1931)").Dispose();
+            File.Create(DemoModeFolder + "\\Triangle").Dispose();
+            File.Create(DemoModeFolder + "\\Titanic(1997)").Dispose();
+            File.Create(DemoModeFolder + "\\Poseidon(2006)").Dispose();
+            File.Create(DemoModeFolder + "\\Armageddon(1998)").Dispose();
+            File.Create(DemoModeFolder + "\\Clueless(1995)").Dispose();
+            File.Create(DemoModeFolder + "\\Cars(2006)").Dispose();
+            File.Create(DemoModeFolder + "\\Vertigo(1958)").Dispose();
+            File.Create(DemoModeFolder + "\\Carrie(1976)").Dispose();
+            File.Create(DemoModeFolder + "\\Twins(1988)").Dispose();
+            File.Create(DemoModeFolder + "\\Rocky(1976)").Dispose();
+            File.Create(DemoModeFolder + "\\Avatar(2009)").Dispose();
+            File.Create(DemoModeFolder + "\\Stardust(2007)").Dispose();
+            File.Create(DemoModeFolder + "\\Airplane!(1980)").Dispose();
+            File.Create(DemoModeFolder + "\\Goodfellas(1990)").Dispose();
+            File.Create(DemoModeFolder + "\\Speed(1994)").Dispose();
+            File.Create(DemoModeFolder + "\\ Grease(1978)").Dispose();
+            File.Create(DemoModeFolder + "\\Casablanca(1942)").Dispose();
 
             cmbPath.Text = DemoModeFolder;
         }

@@ -226,7 +226,7 @@ namespace FilmBrowser
             var jsonBlocks = new List<string>();
 
             // Regex to extract content inside <script> tags
-            var scriptMatches = Regex.Matches(html, @"<script[^>]*>(.*?)</script>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var scriptMatches = Regex.Matches(results, @"<script[^>]*>(.*?)</script>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             foreach (Match match in scriptMatches)
             {
@@ -258,10 +258,14 @@ namespace FilmBrowser
                 if (c == '{' || c == '[')
                 {
                     int depth = 0;
+                    bool inString = false;
                     for (int j = i; j < input.Length; j++)
                     {
                         char cj = input[j];
-                        if (cj == c) depth++;
+                        // Brackets inside a JSON string do not count; \" does not end the string.
+                        if (inString) { if (cj == '\\') j++; else if (cj == '"') inString = false; continue; }
+                        if (cj == '"') inString = true;
+                        else if (cj == c) depth++;
                         else if ((c == '{' && cj == '}') || (c == '[' && cj == ']')) depth--;
 
                         if (depth == 0)

@@ -10,12 +10,18 @@ namespace FilmBrowser.Tests
     /// </summary>
     public class FetchRulesTests
     {
-        private static Scraper NewScraper()
+        /// <summary>Two browsers; pagesFolder, when given, is served as https://pages/.</summary>
+        private static Scraper NewScraper(string pagesFolder = null)
         {
             var a = new WebView2();
             var b = new WebView2();
             a.EnsureCoreWebView2Async();
             b.EnsureCoreWebView2Async();
+            if (pagesFolder != null)
+            {
+                a.CoreWebView2.SetVirtualHostNameToFolderMapping("pages", pagesFolder, Microsoft.Web.WebView2.Core.CoreWebView2HostResourceAccessKind.Allow);
+                b.CoreWebView2.SetVirtualHostNameToFolderMapping("pages", pagesFolder, Microsoft.Web.WebView2.Core.CoreWebView2HostResourceAccessKind.Allow);
+            }
             return new Scraper(a.CoreWebView2, b.CoreWebView2);
         }
 
@@ -60,7 +66,9 @@ namespace FilmBrowser.Tests
 
             string page = "<script type=\"application/json\">{\"reviewCount\":1,\"reviews\":[{\"title\":\"a & b\",\"author\":\"x\",\"rating\":1,\"text\":\"t\"}]}</script>";
             Assert.Contains("<h3>a &amp; b</h3>", ProcessReviewSource.getReviewData(page));
+            Assert.Contains("<h3>a &amp; b</h3>", ProcessReviewSource.getReviewData(page.Replace("<", "\\u003C").Replace(">", "\\u003E")));
             Assert.Contains("No reviews found", ProcessReviewSource.getReviewData("<html></html>"));
+            Assert.Equal(new[] { "{\"a\":\"}\"}" }, Tools.ExtractAllJson("x {\"a\":\"}\"} y"));
         }
 
         [Fact]
@@ -81,6 +89,39 @@ namespace FilmBrowser.Tests
                 Ui.Wait(downloader.GetPlotSummaryPageSourceFromIMDBAsync(film));
                 Assert.Equal(DBNull.Value, db.Scalar("SELECT ReviewSource FROM TitlePrimaryData"));
                 Assert.Equal(DBNull.Value, db.Scalar("SELECT PlotSource FROM TitlePrimaryData"));
+
+                // An empty page leaves the stored plot as it is.
+                db.Scalar("UPDATE TitlePrimaryData SET PlotSource = 'kept'");
+                File.WriteAllText(db.Folder + "empty.htm", "");
+                film.URL_PlotSummary = "https://pages/empty.htm";
+                Ui.Wait(new DownLoadAndStoreFilmData(db.Conn, db.Lock, null, NewScraper(db.Folder)).GetPlotSummaryPageSourceFromIMDBAsync(film));
+                Assert.Equal("kept", db.Scalar("SELECT PlotSource FROM TitlePrimaryData"));
+            }
+        }
+
+        [Fact]
+        public void TitleWithoutRatingDirectorOrDateIsStoredWithWhatItHas()
+        {
+            using (var db = new TestDatabase())
+            {
+                var downloader = new DownLoadAndStoreFilmData(db.Conn, db.Lock, null, NewScraper());
+                downloader.SaveSecondaryData(new filmBase { ttNumber = "tt0000002", filePath = "/films\\", theMainPageJSON = "{\"@type\":\"Movie\",\"name\":\"Short\",\"genre\":[\"Drama\"]}" });
+                Assert.Equal("Short|Drama|Movie", db.Scalar("SELECT FilmTitle || '|' || Genres || '|' || TVorMovie FROM TitleSecondaryData WHERE TTNumber = 'tt0000002'"));
+            }
+        }
+
+        [Fact]
+        public void CastPiecesWithoutAnActorLinkAreLeftOut()
+        {
+            using (var db = new TestDatabase())
+            {
+                Program.CurrentFilm = "";
+                string page = "<span>Top cast</span>"
+                    + "<div data-testid=\"title-cast-item__avatar\"></div><div><a data-testid=\"title-cast-item__actor\" href=\"/name/nm0000701/\">Kate Winslet</a></div>"
+                    + "<div data-testid=\"title-cast-item__avatar\"></div><div>no link</div>"
+                    + "See full cast and crew";
+                new DownLoadAndStoreFilmData(db.Conn, db.Lock, null, NewScraper()).MainPageCastProcess(page, "tt0120338", "Titanic");
+                Assert.Equal("Kate Winslet|nm0000701", db.Scalar("SELECT group_concat(ActorName || '|' || ActorNumber) FROM ActorHistory"));
             }
         }
 

@@ -17,7 +17,7 @@ namespace FilmBrowser.Tests
             {
                 Assert.Equal(Color.LightPink, window.Colour("Titanic (1997)"));
                 window.Go("Titanic (1997)");
-                Ui.Until(() => window.Colour("Titanic (1997)") == Color.LightGreen);
+                Assert.Equal(Color.LightGreen, window.Colour("Titanic (1997)"));
                 Ui.Until(() => Program.mainMovieThreadCount.Count == 0);
 
                 var db = window.Db;
@@ -37,6 +37,26 @@ namespace FilmBrowser.Tests
                 window.Go("Titanic (1997)");
                 Assert.Equal(0, navigations);
                 Assert.Contains("Kate Winslet", Program.CastHTML);
+            }
+        }
+
+        [Fact]
+        public void TwoFilmsAskedForOneAfterTheOtherAreEachStoredUnderTheirOwnTTNumber()
+        {
+            using (var window = new MainWindow("Titanic (1997).mkv", "Rocky.mkv"))
+            {
+                window.Grid.CurrentCell = window.Row("Titanic (1997)").Cells[0];
+                var first = (Task)Ui.Call(window.Form, "GOAsync", "btn");
+                // The second film is asked for while the first one's reviews and plot are fetched.
+                Ui.Until(() => (long)window.Db.Scalar("SELECT count(*) FROM TitleIntermediateData WHERE TTNumber = 'tt0120338'") == 1);
+                window.Grid.CurrentCell = window.Row("Rocky").Cells[0];
+                Ui.Wait((Task)Ui.Call(window.Form, "GOAsync", "btn"));
+                Ui.Wait(first);
+                Ui.Until(() => Program.mainMovieThreadCount.Count == 0);
+                Assert.Equal("Rocky.mkv|tt0075148,Titanic (1997).mkv|tt0120338",
+                    window.Db.Scalar("SELECT group_concat(FileTitle || '|' || TTnumber) FROM (SELECT * FROM FilmIdentity ORDER BY FileTitle)"));
+                Assert.Equal(Color.LightGreen, window.Colour("Titanic (1997)"));
+                Assert.Equal("tt0120338", window.Row("Titanic (1997)").Cells["TT number"].Value);
             }
         }
 
@@ -101,12 +121,33 @@ namespace FilmBrowser.Tests
         {
             using (var window = new MainWindow("Vertigo.avi", "Casablanca(1942).mkv"))
             {
-                Ui.Call(window.Form, "scanThisFolderToolStripMenuItem_Click", null, EventArgs.Empty);
-                Ui.Until(() => !Program.scanning, 120);
+                // The grid is only touched on the thread that made it.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    Ui.Call(window.Form, "scanThisFolderToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Ui.Until(() => !Program.scanning, 120);
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
                 Assert.Equal(Color.LightGreen, window.Colour("Vertigo"));
                 Assert.Equal(Color.LightGreen, window.Colour("Casablanca(1942)"));
                 Assert.Equal("Casablanca,Vertigo", window.Db.Scalar("SELECT group_concat(FilmTitle) FROM (SELECT FilmTitle FROM TitleSecondaryData ORDER BY 1)"));
             }
+        }
+
+        [Fact]
+        public void StopScanningDialogClearsTheScanningFlag()
+        {
+            Program.scanning = true;
+            using (var stop = new frmStopScanning())
+            {
+                stop.Show();
+                stop.Controls.OfType<Button>().Single().PerformClick();
+            }
+            Assert.False(Program.scanning);
         }
 
         [Fact]

@@ -78,6 +78,14 @@ namespace FilmBrowser.Tests
                 var tabs = Ui.Field<TabControl>(window.Form, "tabControl2");
                 Ui.Call(window.Form, "watchlistModeToolStripMenuItem_Click", null, Click);
                 Assert.Equal("WatchLists", tabs.SelectedTab.Name);
+                // The list of watch lists is filled anew each time, and may be empty.
+                Ui.Call(window.Form, "databaseModeToolStripMenuItem_Click", null, Click);
+                Ui.Call(window.Form, "watchlistModeToolStripMenuItem_Click", null, Click);
+                Assert.Equal(new object[] { "My movie list" }, Ui.Field<ComboBox>(window.Form, "cmbWatchListsMW").Items.Cast<object>());
+                window.Db.Manager.deleteWatchList("My movie list");
+                Ui.Call(window.Form, "databaseModeToolStripMenuItem_Click", null, Click);
+                Ui.Call(window.Form, "watchlistModeToolStripMenuItem_Click", null, Click);
+                Assert.Empty(Ui.Field<ComboBox>(window.Form, "cmbWatchListsMW").Items);
                 Ui.Call(window.Form, "databaseModeToolStripMenuItem_Click", null, Click);
                 Assert.Equal("Database", tabs.SelectedTab.Name);
                 Ui.Call(window.Form, "folderModeToolStripMenuItem_Click", null, Click);

@@ -400,9 +400,10 @@ namespace FilmBrowser
 $@"SELECT 
 dir.""Friendly name"" , ""Actual name"" , tt.ttnumber as ""TT number"" ,""File path"" ,""File size"" 
 from table1 as dir
-LEFT JOIN (SELECT Filetitle,ttNumber FROM FilmIdentity WHERE Filepath like @dir || '%') as tt
+LEFT JOIN (SELECT Filetitle,ttNumber FROM FilmIdentity WHERE Filepath like @dir || '%' ESCAPE '!') as tt
 ON dir.""Actual name"" = tt.FileTitle";
-            myFinalCommand.Parameters.AddWithValue("@dir", currentDir ?? "");
+            // '_' and '%' in a folder name are plain characters, not wildcards.
+            myFinalCommand.Parameters.AddWithValue("@dir", (currentDir ?? "").Replace("!", "!!").Replace("_", "!_").Replace("%", "!%"));
 
             // Only the first result set is loaded into the DataTable.
             var reader = myFinalCommand.ExecuteReader(CommandBehavior.SingleResult);
@@ -435,11 +436,11 @@ ON dir.""Actual name"" = tt.FileTitle";
 
         public string checkForFilmUsingFullPath(String fullPath)
         {
-            var myCommand = _conn.CreateCommand();
+            using var myCommand = _conn.CreateCommand();
             string ttFound = null;
             myCommand.CommandText = "select * from FilmIdentity where filepath = @fp";
             myCommand.Parameters.AddWithValue("@fp", fullPath);
-            var reader = myCommand.ExecuteReader();
+            using var reader = myCommand.ExecuteReader();
             while (reader.Read())
             {
                 // Ordinal 1 is TTnumber by the FilmIdentity column order (ID, TTnumber, ...). When
@@ -471,9 +472,9 @@ ON dir.""Actual name"" = tt.FileTitle";
 
 
 
-            var dataQ = _conn.CreateCommand();
+            using var dataQ = _conn.CreateCommand();
             dataQ.CommandText = query;
-            var reader = dataQ.ExecuteReader();
+            using var reader = dataQ.ExecuteReader();
 
             while (reader.Read())
             {
@@ -552,10 +553,10 @@ ON dir.""Actual name"" = tt.FileTitle";
             string strWatchListCommand = myWatchListCommand.ToString();
 
 
-            var wlCommand = _conn.CreateCommand();
+            using var wlCommand = _conn.CreateCommand();
             wlCommand.CommandText = strWatchListCommand;
             wlCommand.Parameters.AddWithValue("@listName", strListName ?? "");
-            var ReadWl = wlCommand.ExecuteReader();
+            using var ReadWl = wlCommand.ExecuteReader();
 
             while (ReadWl.Read())
             {
@@ -584,7 +585,7 @@ ON dir.""Actual name"" = tt.FileTitle";
             int recordsFound = 0;
 
             Echo("Reading primary title data from db (film ,reviews and plot source code) , using ttNumber " + ttNumber);
-            var myCommand = _conn.CreateCommand();
+            using var myCommand = _conn.CreateCommand();
             myCommand.CommandText = "SELECT PageSource,ReviewSource,PlotSource " +
                                     " FROM TitlePrimaryData WHERE TTNumber = @tt LIMIT 1";
             myCommand.Parameters.AddWithValue("@tt", ttNumber ?? "");
@@ -611,10 +612,11 @@ ON dir.""Actual name"" = tt.FileTitle";
 
             recordsFound = 0;
             Echo("Reading secondary title data from db");
-            var myCommand4 = _conn.CreateCommand();
+            using var myCommand4 = _conn.CreateCommand();
             myCommand4.CommandText = "SELECT FilmTitle,Keywords,Genres,RatingCert,Score,Year,Director,TVorMovie " +
                                         " FROM TitleSecondaryData WHERE TTNumber = @tt LIMIT 1";
             myCommand4.Parameters.AddWithValue("@tt", ttNumber ?? "");
+            reader.Dispose();
             reader = myCommand4.ExecuteReader();
             while (reader.Read())
             {
@@ -655,6 +657,7 @@ ON dir.""Actual name"" = tt.FileTitle";
                 else { secondaryDataComplete = false; }
 
             }
+            reader.Dispose();
             if (recordsFound == 0) { secondaryDataComplete = false; }
             return recordsFound;
         }
@@ -714,11 +717,11 @@ ON dir.""Actual name"" = tt.FileTitle";
             List<string> watchListSets = new List<string>();
 
 
-            var myWatchListList = _conn.CreateCommand();
+            using var myWatchListList = _conn.CreateCommand();
             // This includes lists holding only the "---------" placeholder row.
             myWatchListList.CommandText = "SELECT DISTINCT Listname " +
                                            " FROM WatchLists ";
-            var reader = myWatchListList.ExecuteReader();
+            using var reader = myWatchListList.ExecuteReader();
 
             while (reader.Read())
             {
@@ -734,11 +737,11 @@ ON dir.""Actual name"" = tt.FileTitle";
         public List<string> GetWatchListEntries(string strListName)
         {
             List<string> watchListSets = new List<string>();
-            var myWatchListList = _conn.CreateCommand();
+            using var myWatchListList = _conn.CreateCommand();
             myWatchListList.CommandText = "SELECT ttNumber " +
                                            " FROM WatchLists WHERE Listname = @listName";
             myWatchListList.Parameters.AddWithValue("@listName", strListName ?? "");
-            var reader = myWatchListList.ExecuteReader();
+            using var reader = myWatchListList.ExecuteReader();
 
             while (reader.Read())
             {
@@ -755,7 +758,7 @@ ON dir.""Actual name"" = tt.FileTitle";
         {
             Echo("getting genres ----- ");
             List<String> strGenreList = new List<string>();
-            var cmd = _conn.CreateCommand();
+            using var cmd = _conn.CreateCommand();
             // Every "WHERE" in the filter becomes "AND", so a caller's "WHERE ..." clause can
             // follow the fixed IS NOT NULL condition. The replace is case-sensitive, and the
             // filter text is spliced into the SQL unchanged otherwise.
@@ -765,7 +768,7 @@ ON dir.""Actual name"" = tt.FileTitle";
             cmd.CommandText = cmdText;
             Echo("SQL = " + cmdText);
 
-            var reader = cmd.ExecuteReader();
+            using var reader = cmd.ExecuteReader();
             while (reader.Read())
             {
 
@@ -786,14 +789,14 @@ ON dir.""Actual name"" = tt.FileTitle";
         public List<String> getKeyWordList(string filter)
         {
             List<String> strkeyWordList = new List<string>();
-            var cmd = _conn.CreateCommand();
+            using var cmd = _conn.CreateCommand();
             // The same WHERE-to-AND rewrite as getGenreList. Keywords are split on commas with no
             // trimming, and exact duplicates are dropped.
             filter = filter.Replace("WHERE", "AND");
 
             string cmdText = "SELECT Keywords FROM TitleSecondaryData WHERE Keywords IS NOT NULL " + filter;
             cmd.CommandText = cmdText;
-            var reader = cmd.ExecuteReader();
+            using var reader = cmd.ExecuteReader();
             while (reader.Read())
             {
                 var myKeywords = (string)reader["Keywords"];
@@ -813,13 +816,13 @@ ON dir.""Actual name"" = tt.FileTitle";
 
             List<String> actorList = new List<string>();
 
-            var cmd = _conn.CreateCommand();
+            using var cmd = _conn.CreateCommand();
             // The filter is appended directly after the table name, so it must be empty or begin
             // with its own WHERE.
             string cmdText = "select distinct Actorname from ActorHistory " + filter;
             cmd.CommandText = cmdText;
             Echo("SQL = " + cmdText);
-            var reader = cmd.ExecuteReader();
+            using var reader = cmd.ExecuteReader();
             while (reader.Read())
             {
                 var ActorName = (string)reader["Actorname"];
@@ -1054,11 +1057,11 @@ ON dir.""Actual name"" = tt.FileTitle";
             oldPath = "";
             string ttFound = null;
             Echo("Checking for film using name and size");
-            var myCommand = _conn.CreateCommand();
+            using var myCommand = _conn.CreateCommand();
             myCommand.CommandText = "select * from FilmIdentity where FileTitle = @title AND FileSize = @size";
             myCommand.Parameters.AddWithValue("@title", name);
             myCommand.Parameters.AddWithValue("@size", size);
-            var reader = myCommand.ExecuteReader();
+            using var reader = myCommand.ExecuteReader();
             while (reader.Read())
             {
                 ttFound = reader.GetString(1);

@@ -227,10 +227,10 @@ namespace FilmBrowser
                     wh = "WHERE";
                 }
                 // An actor filter keeps only films that have a row for every listed actor. The
-                // inner select pulls rows matching any listed name, and HAVING count(*) equal to
-                // the number of names requires all of them. For example, with two actors, a film
-                // with both rows gives count 2 and stays, while a film with one row gives 1 and
-                // drops. This rule ignores the AND/OR choice.
+                // inner select pulls rows matching any listed name, and HAVING the count of distinct
+                // names equal to the number of distinct listed names requires all of them. For
+                // example, with two actors, a film with both gives count 2 and stays, while a film
+                // with one gives 1 and drops. This rule ignores the AND/OR choice.
                 sql.AppendLine(" "+wh+" id.ttnumber in ( ");
                 sql.AppendLine("SELECT ttnumber FROM");
                 sql.AppendLine("(SELECT ttnumber,Actorname FROM actorhistory WHERE");
@@ -247,7 +247,7 @@ namespace FilmBrowser
                 }
                 sql.AppendLine(")");
                 sql.AppendLine(" GROUP BY ttnumber");
-                sql.AppendLine(" HAVING count(*) ="+numActors.ToString()+"       )  ");
+                sql.AppendLine(" HAVING count(DISTINCT Actorname) ="+lbxActors.Items.Cast<string>().Distinct().Count().ToString()+"       )  ");
             }
 
             // This appends AND even when no WHERE clause exists yet, so a title filter used alone
@@ -523,6 +523,7 @@ namespace FilmBrowser
                 using (Stream imgStream = Assembly.GetExecutingAssembly()
                            .GetManifestResourceStream("FilmBrowser.Properties.standby2.jpg"))
                 {
+                    pictureBox2.Image?.Dispose();
                     pictureBox2.Image = new Bitmap(imgStream);
                     pictureBox2.SizeMode = PictureBoxSizeMode.CenterImage;
                     pictureBox2.SizeMode = PictureBoxSizeMode.Zoom;

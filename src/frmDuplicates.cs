@@ -111,6 +111,9 @@ namespace FilmBrowser
             // Stages run in reverse order inside one DoWork call on purpose: each block only
             // advances the stage, and RunWorkerCompleted restarts the worker, so each stage gets
             // its own run. Reordering these blocks would let one call fall through several stages.
+            // Stages 2 to 4 read and change the grid, so they run on the UI thread.
+            Invoke(new Action(() =>
+            {
             if (stage == 4) // see if any of the filenames are the same
             {
                 String rti;
@@ -183,11 +186,10 @@ namespace FilmBrowser
                                     // inside the SQL string literal. Only the catalogue row is
                                     // removed; the file on disk is never touched.
                                     _dbAccess.genericNonQuery("DELETE FROM FilmIdentity WHERE Filepath = '" + getr.Replace("'", "''") + "'");
+                                    // The row is marked as deleted only when the entry was.
+                                    dataGridView1.Rows[cnt].Cells["Filetitle"].Style.BackColor = System.Drawing.Color.Purple;
+                                    dataGridView1.Rows[cnt].Cells["Filetitle"].Value = "ENTRY DELETED";
                                 }
-                                // The row is marked as deleted even when the dialog was answered
-                                // No.
-                                dataGridView1.Rows[cnt].Cells["Filetitle"].Style.BackColor = System.Drawing.Color.Purple;
-                                dataGridView1.Rows[cnt].Cells["Filetitle"].Value = "ENTRY DELETED";
                             }
                         }
                     }
@@ -235,9 +237,8 @@ namespace FilmBrowser
                     dataGridView1.Rows[cnt].Cells["Filtername"].Value = t;
 
 
-                    // The value reaches 100 at row 10 and keeps rising beyond it, so the label can
-                    // show more than 100%.
-                    worker.ReportProgress(cnt * 10);
+                    // The share of the rows done, reaching 100 at the last row.
+                    worker.ReportProgress((cnt + 1) * 100 / (dataGridView1.RowCount - 1));
 
                   
                 }
@@ -245,6 +246,7 @@ namespace FilmBrowser
 
                 stage = 3;
             }
+            }));
                 if (stage == 1)
                 {
                     // The constant 'fn' gives every row a Filtername column for stage 2 to fill
@@ -307,8 +309,12 @@ namespace FilmBrowser
             // This also starts at stage 1 and so runs the whole chain, including the
             // duplicate-title pass.
             FileCheck = true;
-            stage = 1;
-            this.backgroundWorker1.RunWorkerAsync();
+            // As for the in-depth check, a run already going is left to finish.
+            if (!this.backgroundWorker1.IsBusy)
+            {
+                stage = 1;
+                this.backgroundWorker1.RunWorkerAsync();
+            }
         }
 
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -321,9 +327,8 @@ namespace FilmBrowser
             String myFilm = dataGridView1.Rows[myRow].Cells["Filetitle"].Value.ToString();
             String myFilepath = dataGridView1.Rows[myRow].Cells["Filepath"].Value.ToString();
             String myTTS = dataGridView1.Rows[myRow].Cells["TTnumber"].Value.ToString();
-            // GetDirectoryName returns null for a root or empty path, and the folder-opening code
-            // below needs a real path.
-            string dirpath = Path.GetDirectoryName(myFilepath);
+            // GetDirectoryName returns null for a root or empty path, which is taken as no folder.
+            string dirpath = Path.GetDirectoryName(myFilepath) ?? "";
 
             if (myCol == 1)
             {
@@ -417,6 +422,11 @@ namespace FilmBrowser
 
         private void btnDeleteEntry_Click(object sender, EventArgs e)
         {
+            // Nothing is chosen before a check has filled the grid.
+            if (dataGridView1.CurrentCell == null)
+            {
+                return;
+            }
 
             int myRow = dataGridView1.CurrentCell.RowIndex;
             int myCol = dataGridView1.CurrentCell.ColumnIndex;

@@ -30,9 +30,8 @@ namespace FilmBrowser
             gCurrentFullPath = currentFullPath;
             String cgPathPlusName = Path.GetFileName(currentFullPath);
             gFileName = cgPathPlusName;
-            // Replace removes every occurrence of the name, so a folder whose name contains the
-            // file name is altered too.
-            strSource = currentFullPath.Replace(cgPathPlusName, "");
+            // The file name is cut off the end, so a folder whose name contains it stays as it is.
+            strSource = currentFullPath.Substring(0, currentFullPath.Length - cgPathPlusName.Length);
 
             label2.Text = cgPathPlusName;
             label4.Text = strSource;
@@ -89,8 +88,13 @@ namespace FilmBrowser
             String strFrom = label4.Text;
             String strTo = label6.Text;
 
+            // With no destination chosen yet there is nowhere to move to.
+            if (strTo.Length == 0)
+            {
+                MessageBox.Show("Choose a folder to move the film to");
+                return;
+            }
             // Both folder texts are given a trailing backslash before the file name is appended.
-            // An empty text throws here, because Substring gets a length of -1.
             if (strFrom.Substring(strFrom.Length - 1) != @"\")
             {
                 strFrom = strFrom + @"\";
@@ -113,9 +117,10 @@ namespace FilmBrowser
                 moveHasSucceeded = true;
 
             }
-            catch (System.IO.IOException ge)
+            catch (Exception ge) when (ge is System.IO.IOException || ge is UnauthorizedAccessException)
             {
                 Console.WriteLine("Movefailed, error:" + ge.ToString());
+                MessageBox.Show("The film was not moved: " + ge.Message);
             }
             // The database is changed only after the file really moved, so the stored path never
             // points to a file that was not moved.
@@ -136,7 +141,7 @@ namespace FilmBrowser
                     _dbAccess.updateAFilePathInTheIDTable(strFrom, strTo);
                 }
             }
-            // The form closes whether the move failed or not. A failure shows only on the console.
+            // The form closes whether the move failed or not; a failure was shown above.
             this.Close();
         }
     }

@@ -105,7 +105,7 @@ namespace FilmBrowser
         /// <summary>
         /// Pass "initial" to select the first list. The index of any other name is taken before the
         /// items are cleared, so it must already be in the combo. If the name is not found, the
-        /// index is -1 and nothing is selected. If there are no lists, index 0 throws.
+        /// index is -1 and nothing is selected, as when there are no lists.
         /// </summary>
         private void RefreshListCombo(string linetoshow)
         {
@@ -127,7 +127,7 @@ namespace FilmBrowser
             {
                 cmbWatchLists.Items.Add(line);
             }
-            cmbWatchLists.SelectedIndex = i;
+            cmbWatchLists.SelectedIndex = Math.Min(i, cmbWatchLists.Items.Count - 1);
         }
 
         private void cmbWatchLists_SelectedIndexChanged(object sender, EventArgs e)
@@ -177,6 +177,11 @@ namespace FilmBrowser
 
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A header, or the blank line for a new row, holds no entry.
+            if (dataGridView1.CurrentCell == null || dataGridView1.CurrentCell.OwningRow.IsNewRow)
+            {
+                return;
+            }
             int i = dataGridView1.CurrentCell.RowIndex;
             // Cell 0 holds the text shown on the delete button.
             String asd = dataGridView1.Rows[i].Cells[0].Value.ToString();

@@ -36,8 +36,17 @@ namespace FilmBrowser.Tests
                     Assert.Empty(ListFilms(db, "1234"));
                     Assert.Empty(ListFilms(db, "My movie list"));
 
+                    // A header click with no cell chosen holds no entry to delete.
+                    grid.CurrentCell = null;
+                    Ui.Call(lists, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(0, -1));
+                    Assert.False(Ui.Field<Button>(lists, "btnDeleteXYZ").Enabled);
+
                     Assert.Equal(1, Ui.Answering(DialogResult.Yes, () => Ui.Call(lists, "btnDeleteList_Click", null, Click)));
                     Assert.Equal(new[] { "My movie list" }, db.Manager.GetWatchListList());
+
+                    // The last list can go too, and the form then opens with none.
+                    Assert.Equal(1, Ui.Answering(DialogResult.Yes, () => Ui.Call(lists, "btnDeleteList_Click", null, Click)));
+                    Assert.Empty(db.Manager.GetWatchListList());
                 }
                 using (var lists = new frmWatchLists(db.Conn, db.Lock, null))
                 {
@@ -58,6 +67,14 @@ namespace FilmBrowser.Tests
                 db.AddFilm("tt0075148", "Rocky", "Drama", 1976, 8.1, from, "Rocky.mkv");
                 db.Manager.storeDirectory(to);
 
+                // With no destination chosen yet, OK says so and moves nothing.
+                Program.lastMoveDestination = "";
+                using (var move = new frmMoveFilmForm(db.Conn, db.Lock, from + "Rocky.mkv"))
+                {
+                    Assert.Equal(1, Ui.Answering(DialogResult.OK, () => Ui.Call(move, "btnOKdoit_Click", null, Click)));
+                }
+                Assert.True(File.Exists(from + "Rocky.mkv"));
+
                 using (var move = new frmMoveFilmForm(db.Conn, db.Lock, from + "Rocky.mkv"))
                 {
                     Ui.Field<ComboBox>(move, "cmbRecentFolders").SelectedItem = to;
@@ -68,12 +85,13 @@ namespace FilmBrowser.Tests
                 Assert.Equal(to + "Rocky.mkv", db.Scalar("SELECT FilePath FROM FilmIdentity"));
                 Assert.Equal(to, Program.lastMoveDestination);
 
-                // A file already at the destination stops the move, and the stored path stays.
+                // A file already at the destination stops the move, which is said, and the stored
+                // path stays.
                 File.WriteAllText(from + "Rocky.mkv", "another");
                 db.Scalar("UPDATE FilmIdentity SET FilePath = @p0", from + "Rocky.mkv");
                 using (var move = new frmMoveFilmForm(db.Conn, db.Lock, from + "Rocky.mkv"))
                 {
-                    Ui.Call(move, "btnOKdoit_Click", null, Click);
+                    Assert.Equal(1, Ui.Answering(DialogResult.OK, () => Ui.Call(move, "btnOKdoit_Click", null, Click)));
                 }
                 Assert.Equal("another", File.ReadAllText(from + "Rocky.mkv"));
                 Assert.Equal(from + "Rocky.mkv", db.Scalar("SELECT FilePath FROM FilmIdentity"));
@@ -98,25 +116,37 @@ namespace FilmBrowser.Tests
 
                 // The worker's stages report back on this thread, as on the program's UI thread.
                 System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                using (var dups = new frmDuplicates(db.Conn, db.Lock))
+                // The grid is only touched on the thread that made it.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
                 {
-                    dups.Show();
-                    var grid = Ui.Field<DataGridView>(dups, "dataGridView1");
-                    Action allStages = () => Ui.Until(() => Ui.Field<int>(dups, "stage") == 5 && !Ui.Field<System.ComponentModel.BackgroundWorker>(dups, "backgroundWorker1").IsBusy);
+                    using (var dups = new frmDuplicates(db.Conn, db.Lock))
+                    {
+                        dups.Show();
+                        // Before a check there is no entry to delete.
+                        Assert.Equal(0, Ui.Answering(DialogResult.Yes, () => Ui.Call(dups, "btnDeleteEntry_Click", null, Click)));
+                        var grid = Ui.Field<DataGridView>(dups, "dataGridView1");
+                        Action allStages = () => Ui.Until(() => Ui.Field<int>(dups, "stage") == 5 && !Ui.Field<System.ComponentModel.BackgroundWorker>(dups, "backgroundWorker1").IsBusy);
 
-                    Assert.Equal(1, Ui.Answering(DialogResult.OK, () => { Ui.Call(dups, "btnInDepth_Click", null, Click); allStages(); }));
-                    Assert.Equal(new[] { "thematrix", "thematrix" }, grid.Rows.Cast<DataGridViewRow>().Take(2).Select(r => r.Cells["Filtername"].Value));
-                    Assert.Equal(Color.Salmon, Cell(grid, "matrix.mkv", "FilmTitle"));
-                    Assert.Equal(Color.Salmon, Cell(grid, "gone.mkv", "FilmTitle"));
-                    Assert.Equal(Color.LightGreen, Cell(grid, "matrix.mkv", "Filepath"));
-                    Assert.Equal(Color.Salmon, Cell(grid, "gone.mkv", "Filepath"));
+                        Assert.Equal(1, Ui.Answering(DialogResult.OK, () => { Ui.Call(dups, "btnInDepth_Click", null, Click); allStages(); }));
+                        Assert.Equal(new[] { "thematrix", "thematrix" }, grid.Rows.Cast<DataGridViewRow>().Take(2).Select(r => r.Cells["Filtername"].Value));
+                        Assert.Equal(Color.Salmon, Cell(grid, "matrix.mkv", "FilmTitle"));
+                        Assert.Equal(Color.Salmon, Cell(grid, "gone.mkv", "FilmTitle"));
+                        Assert.Equal(Color.LightGreen, Cell(grid, "matrix.mkv", "Filepath"));
+                        Assert.Equal(Color.Salmon, Cell(grid, "gone.mkv", "Filepath"));
 
-                    Ui.Answering(DialogResult.OK, () => Ui.Call(dups, "btnTTsearch_Click", null, Click));
-                    Assert.Equal(Color.Salmon, Cell(grid, "matrix.mkv", "TTnumber"));
+                        Ui.Answering(DialogResult.OK, () => Ui.Call(dups, "btnTTsearch_Click", null, Click));
+                        Assert.Equal(Color.Salmon, Cell(grid, "matrix.mkv", "TTnumber"));
 
-                    Ui.Field<CheckBox>(dups, "chkDel_IfNotExist").Checked = true;
-                    Ui.Answering(DialogResult.Yes, () => { Ui.Call(dups, "button1_Click", null, Click); allStages(); });
-                    Assert.Equal("matrix.mkv", db.Scalar("SELECT group_concat(FileTitle) FROM FilmIdentity"));
+                        Ui.Field<CheckBox>(dups, "chkDel_IfNotExist").Checked = true;
+                        // A second click while the check runs leaves that run to finish.
+                        Ui.Answering(DialogResult.Yes, () => { Ui.Call(dups, "button1_Click", null, Click); Ui.Call(dups, "button1_Click", null, Click); allStages(); });
+                        Assert.Equal("matrix.mkv", db.Scalar("SELECT group_concat(FileTitle) FROM FilmIdentity"));
+                    }
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
                 }
             }
         }

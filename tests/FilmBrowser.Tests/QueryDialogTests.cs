@@ -56,6 +56,14 @@ namespace FilmBrowser.Tests
             Assert.Equal("The Matrix,Titanic", Titles());
             List("lbxActors").Items.Add("Kate Winslet");
             Assert.Equal("Titanic", Titles());
+
+            // An actor credited twice, or chosen twice, counts once.
+            db.Scalar("INSERT INTO ActorHistory (TTNumber, ActorName) VALUES ('tt0075148', 'Talia Shire')");
+            List("lbxActors").Items.Clear();
+            List("lbxActors").Items.Add("Talia Shire");
+            Assert.Equal("Rocky", Titles());
+            List("lbxActors").Items.Add("Talia Shire");
+            Assert.Equal("Rocky", Titles());
         }
 
         [Fact]

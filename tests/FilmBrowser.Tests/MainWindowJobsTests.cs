@@ -59,6 +59,26 @@ namespace FilmBrowser.Tests
         }
 
         [Fact]
+        public void MoveToMovesTheGridsLastFilm()
+        {
+            using (var window = new MainWindow("Rocky.mkv"))
+            {
+                string to = window.Db.Folder + "moved\\";
+                Directory.CreateDirectory(to);
+                window.Db.Manager.storeDirectory(to);
+                window.Go("Rocky");
+                Ui.Until(() => Program.mainMovieThreadCount.Count == 0);
+                Ui.Answering(dialog =>
+                {
+                    Ui.Field<ComboBox>(dialog, "cmbRecentFolders").SelectedItem = to;
+                    Ui.Call(dialog, "btnOKdoit_Click", null, Click);
+                }, () => Ui.Call(window.Form, "btnMoveTo_Click", null, Click));
+                Assert.True(File.Exists(to + "Rocky.mkv"));
+                Assert.Equal(new[] { "~DIR: Sub" }, window.Grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            }
+        }
+
+        [Fact]
         public void DemoModeMakesTheDemoFolderAndListsIt()
         {
             using (var window = new MainWindow())

@@ -820,10 +820,10 @@ namespace FilmBrowser
         //////////////////////////////////////////////////////////////////////////
 
 
-        public void Echo(string str1)
+        public void Echo(string message)
         {
 
-            Console.WriteLine("DL" + Task.CurrentId + ": " + str1);
+            Console.WriteLine("DL" + Task.CurrentId + ": " + message);
 
         }
     }

@@ -49,9 +49,9 @@ namespace FilmBrowser
             return !string.IsNullOrEmpty(tt) && Regex.IsMatch(tt, "^" + TTPattern + "$");
         }
 
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("TT: " + str1);
+            Console.WriteLine("TT: " + message);
         }
     }
 }

@@ -1753,9 +1753,9 @@ namespace FilmBrowser
         }
 
 
-        private static void Pause(string str1)
+        private static void Pause(string message)
         {
-            MessageBox.Show(str1 + "\nPress OK to continue.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(message + "\nPress OK to continue.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void reIndexDatabasehelpsSpeedQueriesToolStripMenuItem_Click(object sender, EventArgs e)

@@ -102,9 +102,9 @@ namespace FilmBrowser
             return "Data Source=" + databaseFile.Replace('\\', Path.DirectorySeparatorChar);
         }
 
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("prg: " + str1);
+            Console.WriteLine("prg: " + message);
         }
     }
 }

@@ -84,9 +84,9 @@ namespace FilmBrowser
             }
         }
 
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("RET: " + str1);
+            Console.WriteLine("RET: " + message);
         }
     }
 }

@@ -1231,12 +1231,12 @@ ON dir.""Actual name"" = tt.FileTitle";
 
         }
 
-        public void Echo(string str1)
+        public void Echo(string message)
         {
 
 
             // Every message goes to the console with a "DB: " prefix.
-            Console.WriteLine("DB: " + str1);
+            Console.WriteLine("DB: " + message);
         }
 
     }//end Class  

@@ -62,9 +62,9 @@ namespace FilmBrowser
             }
         }
 
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("SCR: " + str1);
+            Console.WriteLine("SCR: " + message);
         }
     }
 }

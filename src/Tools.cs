@@ -98,11 +98,11 @@ namespace FilmBrowser
             }
         }
 
-        public static string LoadHtml(string str1)
+        public static string LoadHtml(string fileName)
         {
             if (Program.DevMode == true)
             {
-                return File.ReadAllText(@"c:\temp\fb\" + str1);
+                return File.ReadAllText(@"c:\temp\fb\" + fileName);
             }
             else
                 return "";
@@ -288,9 +288,9 @@ namespace FilmBrowser
             return results;
         }
 
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("TLS: " + str1);
+            Console.WriteLine("TLS: " + message);
         }
     }
 }

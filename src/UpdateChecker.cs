@@ -193,9 +193,9 @@ namespace FilmBrowser
             }
         }
        
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("upd: " + str1);
+            Console.WriteLine("upd: " + message);
         }
     }
 }

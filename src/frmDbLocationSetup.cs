@@ -180,9 +180,9 @@ public partial class frmDbLocationSetup : Form
         /// <summary>
         /// Trace output to the console, each line prefixed with "loc: ".
         /// </summary>
-        static void Echo(String str1)
+        static void Echo(String message)
         {
-            Console.WriteLine("loc: " + str1);
+            Console.WriteLine("loc: " + message);
         }
 
         private void chkBoxUseContainingFolder_CheckedChanged(object sender, EventArgs e)

@@ -448,6 +448,6 @@ namespace FilmBrowser
 
         }
 
-        public void Echo(string str1) { Console.WriteLine(str1); }
+        public void Echo(string message) { Console.WriteLine(message); }
     }
 }

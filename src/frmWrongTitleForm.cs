@@ -104,9 +104,9 @@ namespace FilmBrowser
             }
         }
 
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            Console.WriteLine("WT: " + str1);
+            Console.WriteLine("WT: " + message);
         }
     }
 }

@@ -817,15 +817,15 @@ namespace FilmBrowser
         }
 
         // echo to console
-        private static void Echo(string str1)
+        private static void Echo(string message)
         {
-            System.Console.WriteLine("stp: " + str1);
+            System.Console.WriteLine("stp: " + message);
         }
 
         //dialog box
-        private static void Pause(string str1)
+        private static void Pause(string message)
         {
-            System.Windows.Forms.MessageBox.Show(str1 + "\nPress OK to continue.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            System.Windows.Forms.MessageBox.Show(message + "\nPress OK to continue.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         public class Shortcut

@@ -58,7 +58,7 @@ namespace FilmBrowser
         public CoreWebView2 WebViewCore => webView2_A.CoreWebView2;
         public CoreWebView2 WebViewCore2 => webView2_B.CoreWebView2;
         public CoreWebView2 WebViewCore_Reviews => webView2_B.CoreWebView2;
-        private filmBase base1 = new filmBase();
+        private filmBase selectedFilm = new filmBase();
 
         // global context stuff .. important, is other methods need access
 
@@ -167,8 +167,7 @@ namespace FilmBrowser
             tabControl2.SelectedIndex = 0;
 
             Echo("Getting recently viewed folders list");
-            List <string> RecentDirs = new List<string>();
-            RecentDirs = _dbAccess.GetRecentDirs();
+            List<string> RecentDirs = _dbAccess.GetRecentDirs();
             
             if (RecentDirs.Count == 0)
             {
@@ -284,16 +283,16 @@ namespace FilmBrowser
                 dataGridView1.Rows[rowNumber].Selected = true;
                 rowNumber = dataGridView1.CurrentCell.RowIndex; // try again
                 DataGridViewRow row = dataGridView1.Rows[rowNumber];
-                    base1 = new filmBase(); // each GO fetches into its own film, so an earlier one still running keeps its own
-                    base1.friendlyName = Convert.ToString(row.Cells["Friendly name"].Value);
-                    base1.actualName = Convert.ToString(row.Cells["Actual Name"].Value);
-                    base1.filePath = Convert.ToString(row.Cells["File path"].Value);
-                    Int64.TryParse(Convert.ToString(row.Cells["File size"].Value), out base1.fileSize);
-                    base1.ttNumber = Convert.ToString(row.Cells["TT number"].Value);
-                Program.CurrentFilm = base1.actualName;
+                    selectedFilm = new filmBase(); // each GO fetches into its own film, so an earlier one still running keeps its own
+                    selectedFilm.friendlyName = Convert.ToString(row.Cells["Friendly name"].Value);
+                    selectedFilm.actualName = Convert.ToString(row.Cells["Actual Name"].Value);
+                    selectedFilm.filePath = Convert.ToString(row.Cells["File path"].Value);
+                    Int64.TryParse(Convert.ToString(row.Cells["File size"].Value), out selectedFilm.fileSize);
+                    selectedFilm.ttNumber = Convert.ToString(row.Cells["TT number"].Value);
+                Program.CurrentFilm = selectedFilm.actualName;
                 
                 // did we just select a folder? 
-                if (base1.friendlyName.Contains("~DIR:"))
+                if (selectedFilm.friendlyName.Contains("~DIR:"))
                 {
                     validSelection = false;
                     //allow folder name to exansi[d  in general, when the Grid shows a folder, a FD shows
@@ -303,7 +302,7 @@ namespace FilmBrowser
                     if (mode == "cellDblClick")
                     {
                         Echo("Folder double clicked, opening folder");
-                        cmbPath.Text = currentDir + base1.friendlyName.Replace("~DIR: ", "") + @"\";
+                        cmbPath.Text = currentDir + selectedFilm.friendlyName.Replace("~DIR: ", "") + @"\";
                     }
 
                     if (mode == "cellSingleClick")
@@ -321,19 +320,19 @@ namespace FilmBrowser
                 if (validSelection == true)
                 {
                     // get  rid of ~Dir in label
-                    base1.friendlyName = base1.friendlyName.Replace("~DIR: ", "");
+                    selectedFilm.friendlyName = selectedFilm.friendlyName.Replace("~DIR: ", "");
                     // then get rid of anythng after the last closing bracket, if there is one ! they confuse filmbuer and/or the website
-                    base1.friendlyName = base1.friendlyName.Replace("_", " ");
-                    if (base1.friendlyName.Contains(")"))
+                    selectedFilm.friendlyName = selectedFilm.friendlyName.Replace("_", " ");
+                    if (selectedFilm.friendlyName.Contains(")"))
                     {
-                        int rbl = base1.friendlyName.LastIndexOf(")");
-                        base1.friendlyName = base1.friendlyName.Substring(0, rbl + 1);
+                        int rbl = selectedFilm.friendlyName.LastIndexOf(")");
+                        selectedFilm.friendlyName = selectedFilm.friendlyName.Substring(0, rbl + 1);
                         //assume both both closing brackets in the filename are the year
                         //If they are not IMDB we will findout if we get the PASS interstitial
                     }
 
                     clearLastFilmsDetails();
-                    await MainThreadLauncher(base1);
+                    await MainThreadLauncher(selectedFilm);
                 }
             }
             catch (Exception ex)
@@ -345,25 +344,24 @@ namespace FilmBrowser
             Program.mainMovieThreadCount.Remove("GO Method");
         }
      
-        private async Task MainThreadLauncher(filmBase Base2)
+        private async Task MainThreadLauncher(filmBase film)
         {
             //this one needs the local database to currently be in our instance of the db in the static Class including connection and lock
-            Program.mainMovieThreadCount.Add("Mainmovie " + Base2.friendlyName);
+            Program.mainMovieThreadCount.Add("Mainmovie " + film.friendlyName);
             console1.Visible = true;
 
-            if (string.IsNullOrEmpty(Base2.ttNumber))
+            if (string.IsNullOrEmpty(film.ttNumber))
             {   //============ NO TTnumber yet ==============
                 //============ NO TTnumber yet ==============
 
 
-                Echo(Base2.friendlyName + " not in db (no TTnumber on record) Getting a TTnumber from IMDB");
+                Echo(film.friendlyName + " not in db (no TTnumber on record) Getting a TTnumber from IMDB");
 
                 //-----------------------    Get the URL needed         --------------------
-                string searchURL = await getTT.CreateSearchURL(Base2);
+                string searchURL = await getTT.CreateSearchURL(film);
 
                 Echo("Search url is " + searchURL);
-                string SearchResultsHTML = ""; 
-                SearchResultsHTML = await Scraper.GetPageSourceAsync_A(searchURL);
+                string SearchResultsHTML = await Scraper.GetPageSourceAsync_A(searchURL);
 
                 Echo("Search results Length: " + SearchResultsHTML.Length + " saving ..");
 
@@ -376,29 +374,29 @@ namespace FilmBrowser
                     await Task.Delay(2000);
                     string newsrc = await webView2_A.ExecuteScriptAsync("document.documentElement.outerHTML");  
                     Echo("src now length = " + newsrc.Length);
-                    Program.mainMovieThreadCount.Remove("Mainmovie " + Base2.friendlyName);
+                    Program.mainMovieThreadCount.Remove("Mainmovie " + film.friendlyName);
                     return;
                 }
 
 
                 //Then parse the results to find the offical TTnumber for this title and store it 
 
-                Base2.ttNumber = getTT.FindTheRightIMDBDSearchResult(SearchResultsHTML);
+                film.ttNumber = getTT.FindTheRightIMDBDSearchResult(SearchResultsHTML);
 
 
-                if (getTT.CheckIfValidTT(Base2.ttNumber) == true)
+                if (getTT.CheckIfValidTT(film.ttNumber) == true)
                 {
-                    Echo("============  TTnumber " + Base2.ttNumber + " found for " + Base2.friendlyName + " ================");
-                    _dbAccess.newIDtableEntry(Base2); //write new id etry to database
-                    _dbAccess.newPrimaryDatatableEntry(Base2); //write new primary entry - creates skeleton row for efficiecy
-                    await getStoreAndDisplayNewData(Base2);
+                    Echo("============  TTnumber " + film.ttNumber + " found for " + film.friendlyName + " ================");
+                    _dbAccess.newIDtableEntry(film); //write new id etry to database
+                    _dbAccess.newPrimaryDatatableEntry(film); //write new primary entry - creates skeleton row for efficiecy
+                    await getStoreAndDisplayNewData(film);
 
                 }
                 else
                 {
-                    Echo("Cant find TTnumber for " + Base2.friendlyName);
+                    Echo("Cant find TTnumber for " + film.friendlyName);
                     Echo("Search URL: " + Program.lastSearchURL);
-                    doWebBrowser_A("<!DOCTYPE html>\r\n<html>\r\n<body><h>ShowStopping Error finding data for " + Base2.friendlyName + "</h><p>It might just be that we got the wrong IMDB page </br>This " + "<a href=" + Program.lastSearchURL + ">Click here</a> is what we had to chose from</br> Enter the correct URL for the movie by clicking the \"?\" button at the top,  just to the left of where the movie title should be</p></br> </body>\r\n</html>");
+                    doWebBrowser_A("<!DOCTYPE html>\r\n<html>\r\n<body><h>ShowStopping Error finding data for " + film.friendlyName + "</h><p>It might just be that we got the wrong IMDB page </br>This " + "<a href=" + Program.lastSearchURL + ">Click here</a> is what we had to chose from</br> Enter the correct URL for the movie by clicking the \"?\" button at the top,  just to the left of where the movie title should be</p></br> </body>\r\n</html>");
                     Program.ShowStoppingError = false;
                     Program.scanning = false;
                 }
@@ -410,27 +408,27 @@ namespace FilmBrowser
 
                 //  ============ WE HAVE A TT NUMBER==================== \\
 
-                Echo("Movie data is already in the database (---" + Base2.ttNumber + ")");
+                Echo("Movie data is already in the database (---" + film.ttNumber + ")");
 
                 //=========  face value that we have the data already ===========
-                thisFilm F1 = _retriever.getIntermediateData(Base2.ttNumber,"Full");
+                thisFilm storedFilm = _retriever.getIntermediateData(film.ttNumber,"Full");
                 Echo("Checking data really present");
-                if (F1.castList == null)
+                if (storedFilm.castList == null)
                 {
                     Echo("Cast null!");
                     Echo("*********Thought movie was in db , but it isnt !? ***********");
-                    await getStoreAndDisplayNewData(Base2);
+                    await getStoreAndDisplayNewData(film);
                 }
                 else
                 {
                     //... and we should have all the JSON data already too
                     Echo("passing to screen");
-                    showdataOnScreen(F1, "Full");
+                    showdataOnScreen(storedFilm, "Full");
                 }
 
             }
 
-            Program.mainMovieThreadCount.Remove("Mainmovie " + Base2.friendlyName);
+            Program.mainMovieThreadCount.Remove("Mainmovie " + film.friendlyName);
 
         }
         private void updateRowWithTTnumber(string actualFileName)
@@ -443,9 +441,9 @@ namespace FilmBrowser
         // GET AND STORE NEW 
         //**************    Main plot ,review and cast data  ************
         //========================================================================
-        private async Task getStoreAndDisplayNewData(filmBase base5)
+        private async Task getStoreAndDisplayNewData(filmBase film)
         {
-            Echo("=========== Scraping data from IMDB for " + base5.friendlyName + " - " + base5.ttNumber + " =======================");
+            Echo("=========== Scraping data from IMDB for " + film.friendlyName + " - " + film.ttNumber + " =======================");
 
             if (Program.scanning == false)
             {
@@ -458,57 +456,57 @@ namespace FilmBrowser
             //  https://www.imdb.com/title/tt3864426/
             //  https://www.imdb.com/title/tt1036795/reviews/
             //  https://www.imdb.com/title/tt1036795/plotsummary/
-            base5.URL_Title = "https://www.imdb.com/title/" + base5.ttNumber;
-            base5.URL_Reviews = base5.URL_Title + "/reviews/";
+            film.URL_Title = "https://www.imdb.com/title/" + film.ttNumber;
+            film.URL_Reviews = film.URL_Title + "/reviews/";
            
-            base5.URL_PlotSummary = base5.URL_Title + "/plotsummary/";
-            base5.URL_Cast = base5.URL_Title + "/fullcredits";
+            film.URL_PlotSummary = film.URL_Title + "/plotsummary/";
+            film.URL_Cast = film.URL_Title + "/fullcredits";
          
-            Echo("MainPag:" + base5.URL_Title);
-            Echo("Review :" + base5.URL_Reviews);
-            Echo("PlotSum:" + base5.URL_PlotSummary);
-            Echo("TitleURL: " + base5.URL_Title);
+            Echo("MainPag:" + film.URL_Title);
+            Echo("Review :" + film.URL_Reviews);
+            Echo("PlotSum:" + film.URL_PlotSummary);
+            Echo("TitleURL: " + film.URL_Title);
 
 
             //===========================================================
             //          GET  MAIN PAGE DATA -   in BG thread A
             //==========================================================
             Echo("==================== Starting main page download ============================");
-            base5.mainPageSource = await Scraper.GetPageSourceAsync_A(base5.URL_Title);
-            Echo("Downloading: " + base5.URL_Title + "(main page) complete, length " + base5.mainPageSource.Length);
+            film.mainPageSource = await Scraper.GetPageSourceAsync_A(film.URL_Title);
+            Echo("Downloading: " + film.URL_Title + "(main page) complete, length " + film.mainPageSource.Length);
 
             // ============  Parse and save (simple) data page ===========
-            Echo("Saving Main page source, length " + base5.mainPageSource.Length);
-            Tools.savecode(base5.mainPageSource, "MainPageSource.htm");
-            MainDetailsProcessing(base5);
+            Echo("Saving Main page source, length " + film.mainPageSource.Length);
+            Tools.savecode(film.mainPageSource, "MainPageSource.htm");
+            MainDetailsProcessing(film);
 
             //============================================  Get the cast  =================================================
             Echo("==================== Starting cast thread ================================");
              //  ==================== CAST =====================
-            CancellationTokenSource Cast = new CancellationTokenSource();
-            Task CastTask = Task.Factory.StartNew(() => GetTheCastThreadmethod(base5, Cast.Token));
+            CancellationTokenSource castCancellation = new CancellationTokenSource();
+            Task CastTask = Task.Factory.StartNew(() => GetTheCastThreadmethod(film, castCancellation.Token));
 
              // ==================== REVIEWS =====================
 
             Echo("======================= Getting Reviews from IMDB ==========================");
-            await _downloader.GetReviewPageSourceFromIMDBAsync(base5);  // Generates XML + stores in SQLite
+            await _downloader.GetReviewPageSourceFromIMDBAsync(film);  // Generates XML + stores in SQLite
 
             //================================================================================
             //     This dowmnloads the additional plot, not the plot summary a diff page
             //================================================================================
             Echo("======================= Getting Plot from IMDB ============================");
             
-            await _downloader.GetPlotSummaryPageSourceFromIMDBAsync(base5);  // Generates XML + stores in SQLite,
+            await _downloader.GetPlotSummaryPageSourceFromIMDBAsync(film);  // Generates XML + stores in SQLite,
             
             //==========================================  All data downloaded, displaying results   ======================================
             //=                                                                                                                         =
             Echo("Turning Red to Green as film data now aquired");
             foreach (DataGridViewRow checkrow in dataGridView1.Rows) 
-            {              if (checkrow.Cells["Actual name"].Value.ToString() == base5.actualName)
+            {              if (checkrow.Cells["Actual name"].Value.ToString() == film.actualName)
                 {
-                    Echo("Setting row to green for " + base5.friendlyName);
+                    Echo("Setting row to green for " + film.friendlyName);
                     checkrow.DefaultCellStyle.BackColor = Color.LightGreen;
-                    checkrow.Cells["TT number"].Value = base5.ttNumber;
+                    checkrow.Cells["TT number"].Value = film.ttNumber;
                 }
             }
             Echo("---------- Finished - Film data displayed -----------------------");
@@ -519,31 +517,31 @@ namespace FilmBrowser
         // MainDetailsProcessing
         //==============================================================================
         //
-        private void MainDetailsProcessing(filmBase base7)
+        private void MainDetailsProcessing(filmBase film)
         {
             try
             {
                 Echo("Extracting JSON section from main page source.");
-                base7.theMainPageJSON = Tools.chopASection(base7.mainPageSource, "application/ld+json\">", "</script>", false, 0, 0);
-                Echo("Length of returned JSON: " + base7.theMainPageJSON.Length);
+                film.theMainPageJSON = Tools.chopASection(film.mainPageSource, "application/ld+json\">", "</script>", false, 0, 0);
+                Echo("Length of returned JSON: " + film.theMainPageJSON.Length);
 
-                if (base7.theMainPageJSON.Length < 100)
+                if (film.theMainPageJSON.Length < 100)
                 {
                     Echo("JSON Failure stopping processing");
                     Program.ShowStoppingError = true;
                     return;
                 }
 
-                Echo(base7.friendlyName + "Reading JSON to get poster URL and synopsys (length " + base7.theMainPageJSON.Length + ")");
+                Echo(film.friendlyName + "Reading JSON to get poster URL and synopsys (length " + film.theMainPageJSON.Length + ")");
 
-                var JSONobj = Newtonsoft.Json.JsonConvert.DeserializeObject<JSONMainPageRoot>(base7.theMainPageJSON);
+                var JSONobj = Newtonsoft.Json.JsonConvert.DeserializeObject<JSONMainPageRoot>(film.theMainPageJSON);
                 string imageURL = JSONobj.Image;
                 // The first bit of this txt can be replaced to select a folder instead
                 string imageLocalPath = imageURL.Replace("https://m.media-amazon.com/images/M/", Program.dataLocation + "FilmPosters\\");
 
                 if (string.IsNullOrEmpty(imageLocalPath) == false)
                 {
-                    _downloader.downloadPicture("poster", imageURL, base7.actualName);
+                    _downloader.downloadPicture("poster", imageURL, film.actualName);
                     Echo("---- DISPLAYING POSTER -----");
                     setPicture(imageLocalPath, PictureSource.File);
                 }
@@ -552,10 +550,10 @@ namespace FilmBrowser
                 {
                     Echo("---- ERROR DISPLAYING POSTER ----- path null or empty");
                 }
-                _downloader.SaveIntermediateData(base7.ttNumber, base7.theMainPageJSON, "JsonSection");
+                _downloader.SaveIntermediateData(film.ttNumber, film.theMainPageJSON, "JsonSection");
 
-                thisFilm f2 = _retriever.getIntermediateData(base7.ttNumber,"Partial");
-                showdataOnScreen(f2, "SkipCast");
+                thisFilm storedFilm = _retriever.getIntermediateData(film.ttNumber,"Partial");
+                showdataOnScreen(storedFilm, "SkipCast");
 
 
 
@@ -575,7 +573,7 @@ namespace FilmBrowser
 
                 Echo("New task for saving parsed JSON to database table TitleSecondaryData");
 
-                Task.Factory.StartNew(() => _downloader.SaveSecondaryData(base7),
+                Task.Factory.StartNew(() => _downloader.SaveSecondaryData(film),
                      CancellationToken.None,
                      TaskCreationOptions.DenyChildAttach,
                      TaskScheduler.Default);
@@ -592,7 +590,7 @@ namespace FilmBrowser
         //
         // ShowDataOnscreen
 
-        private void showdataOnScreen(thisFilm filmObject1, string jobMode)
+        private void showdataOnScreen(thisFilm film, string jobMode)
         {
             Echo("=========Showing data on screen ==========");
 
@@ -602,7 +600,7 @@ namespace FilmBrowser
                 Echo("Jobmode: " + jobMode + ", processing Cast & poster");
                 // ---------------------------  running  on main thread ???-----------
 
-                Task.Factory.StartNew(() => doWebBrowser_A(filmObject1.castList));
+                Task.Factory.StartNew(() => doWebBrowser_A(film.castList));
                 
 
                 if (Program.scanning == false)
@@ -611,7 +609,7 @@ namespace FilmBrowser
                     console1.Visible = false;
                     console1.Refresh();
                 }
-                var localImagePath = filmObject1.posterurl.Replace("https://m.media-amazon.com/images/M/", Program.dataLocation + "FilmPosters\\");
+                var localImagePath = film.posterurl.Replace("https://m.media-amazon.com/images/M/", Program.dataLocation + "FilmPosters\\");
                 setPicture(localImagePath, PictureSource.File);
             }
             else
@@ -630,13 +628,13 @@ namespace FilmBrowser
             Echo("Make a quick summary info for the story panel, in html ");
 
             string descriptionold = "Movie description missing"; //(Still) used on Top left panel
-            if (filmObject1.description != "") descriptionold = filmObject1.description.ToString() + "<br><br><br>";
+            if (film.description != "") descriptionold = film.description.ToString() + "<br><br><br>";
 
             string keywords, keywordsHTML, spoilerpreamble;
 
             try
             {
-                keywords = "<ul> <b>Keywords:</b><br> <li>" + filmObject1.keywords.Replace(",", "<li></li>") + "</li>";
+                keywords = "<ul> <b>Keywords:</b><br> <li>" + film.keywords.Replace(",", "<li></li>") + "</li>";
 
             }
             catch (Exception ex)
@@ -653,44 +651,44 @@ namespace FilmBrowser
                             + @"else { document.getElementById('spoiler').style.display = 'none'}"">" + spoilerpreamble + @"</button><br/>");
             keywordsHTML = sb.ToString();
 
-            string plot2 = "<html><body style='background-color:white;color:black;'>" + descriptionold + keywordsHTML + "</body></html>";
+            string plotHTML = "<html><body style='background-color:white;color:black;'>" + descriptionold + keywordsHTML + "</body></html>";
 
-            doWebBrowser_B(plot2);
+            doWebBrowser_B(plotHTML);
 
             Echo("Adding other JSON data , director, score , genre etc ");
 
-            lblYearMadeValue.Text = "Year: " + filmObject1.year.ToString();
-            lblTitle.Text = filmObject1.name;
-            lblTVorMovieValue.Text = "TV Series or Movie: " + filmObject1.TVorMOV;
-            lblGenresValues.Text = "Genres: " + filmObject1.genres;
-            lblContentRatingValue.Text = "Cert:\n" + filmObject1.rating;
-            if (string.IsNullOrEmpty(filmObject1.rating)) { lblContentRatingValue.Text = "Unrated"; }
-            lblScoreValue.Text = "Score: " + filmObject1.score.ToString();
-            lblDirectorValue.Text = "Director: " + filmObject1.Director;
+            lblYearMadeValue.Text = "Year: " + film.year.ToString();
+            lblTitle.Text = film.name;
+            lblTVorMovieValue.Text = "TV Series or Movie: " + film.TVorMOV;
+            lblGenresValues.Text = "Genres: " + film.genres;
+            lblContentRatingValue.Text = "Cert:\n" + film.rating;
+            if (string.IsNullOrEmpty(film.rating)) { lblContentRatingValue.Text = "Unrated"; }
+            lblScoreValue.Text = "Score: " + film.score.ToString();
+            lblDirectorValue.Text = "Director: " + film.Director;
 
 
             //lastly show the tv or movie tag
-            lblTVorMovieValue.Text = "TVorMovie: " + filmObject1.TVorMOV;
+            lblTVorMovieValue.Text = "TVorMovie: " + film.TVorMOV;
             //reset the selected cat dtails if a new one appears
 
-            if (filmObject1.TrailerURL != null)
+            if (film.TrailerURL != null)
             {
                 btnTrailer.Enabled = true;
-                trailerURLglobal = filmObject1.TrailerURL;
+                trailerURLglobal = film.TrailerURL;
             }
         }
 
-        public void GetTheCastThreadmethod(filmBase base8, CancellationToken token)
+        public void GetTheCastThreadmethod(filmBase film, CancellationToken token)
         {
             //this thread recieves all entry parameters by value , it does not go touching globals from here.
 
             //============================================== Get and display the cast ========
-            Program.mainMovieThreadCount.Add("Cast " + base8.actualName);
+            Program.mainMovieThreadCount.Add("Cast " + film.actualName);
 
             try
             {
                 Echo("CAST: Rewriting cast html and getting actor pics");
-                _downloader.MainPageCastProcess(base8.mainPageSource, base8.ttNumber, base8.actualName);
+                _downloader.MainPageCastProcess(film.mainPageSource, film.ttNumber, film.actualName);
 
             }
             catch (Exception e)
@@ -699,7 +697,7 @@ namespace FilmBrowser
                 Echo(e.StackTrace);
             }
 
-            Program.mainMovieThreadCount.Remove("Cast " + base8.actualName);
+            Program.mainMovieThreadCount.Remove("Cast " + film.actualName);
 
             // ========================= Claean up phase =========================================
 
@@ -773,8 +771,8 @@ namespace FilmBrowser
         private void ScaleLabelFont(Label lab)
         {
             SizeF extent = TextRenderer.MeasureText(lab.Text, lab.Font);
-            float hRatio = (float)lab.Height / extent.Height;
-            float wRatio = (float)lab.Width / extent.Width;
+            float hRatio = lab.Height / extent.Height;
+            float wRatio = lab.Width / extent.Width;
             float ratio = (hRatio < wRatio) ? hRatio : wRatio;
             float newSize = lab.Font.Size * ratio;
             lab.Font = new System.Drawing.Font(lab.Font.FontFamily, newSize, lab.Font.Style);
@@ -874,8 +872,7 @@ namespace FilmBrowser
         public void cmbPath_DropDown(object sender, EventArgs e)
         {
             cmbPath.Items.Clear();
-            List<string> RecentDirs = new List<string>();
-            RecentDirs = _dbAccess.GetRecentDirs();
+            List<string> RecentDirs = _dbAccess.GetRecentDirs();
             foreach (string dir in RecentDirs)
             {cmbPath.Items.Add(dir);}
                 Echo("  Recent dir 0 is " + RecentDirs[0]);
@@ -930,14 +927,14 @@ namespace FilmBrowser
             //--------------
             Echo(" populating grid for path " + path);
 
-            DataTable table1 = new DataTable();
+            DataTable table = new DataTable();
 
             // Define columns / ADD 1 more column
-            table1.Columns.Add("Friendly name");
-            table1.Columns.Add("Actual name");
-            table1.Columns.Add("TT number");
-            table1.Columns.Add("File path");
-            table1.Columns.Add("File size");
+            table.Columns.Add("Friendly name");
+            table.Columns.Add("Actual name");
+            table.Columns.Add("TT number");
+            table.Columns.Add("File path");
+            table.Columns.Add("File size");
 
             // Add rows
 
@@ -949,7 +946,7 @@ namespace FilmBrowser
             //================== folders========================
             foreach (DirectoryInfo subDir in di.GetDirectories())
             {
-                table1.Rows.Add("~DIR: " + subDir.Name.ToString(), subDir.Name.ToString(), "ttXxxx", path, 0);
+                table.Rows.Add("~DIR: " + subDir.Name, subDir.Name, "ttXxxx", path, 0);
             }
 
 
@@ -964,14 +961,12 @@ namespace FilmBrowser
                 {
                     filmCount = filmCount + 1;
 
-                    titleString = cbxUseFilters.Checked ? fs.filterName(file.Name.ToString()) : file.Name.ToString();
-                    table1.Rows.Add(titleString, file.Name.ToString(), "ttXxx1", path, file.Length);
+                    titleString = cbxUseFilters.Checked ? fs.filterName(file.Name) : file.Name;
+                    table.Rows.Add(titleString, file.Name, "ttXxx1", path, file.Length);
                 }
             }
 
-             string txt = "Getting TTnumbers for file list, count ";
-            int la = table1.Rows.Count;    
-            Echo(txt + la) ;
+            Echo("Getting TTnumbers for file list, count " + table.Rows.Count);
 
 
             // dataGridView1 is done further down
@@ -982,12 +977,12 @@ namespace FilmBrowser
             //  need to call Get TTnumbers with Table1 because thats the list were acting on.
 
 
-            table1 = _dbAccess.GetTTnumbersForFolderList(table1, currentDir); //bring in any filter/replace titles for this folder we find
+            table = _dbAccess.GetTTnumbersForFolderList(table, currentDir); //bring in any filter/replace titles for this folder we find
           
             
 
             //--------------  make up the overall grid
-            dataGridView1.DataSource = table1;
+            dataGridView1.DataSource = table;
 
             //Maximise the friendly name column to the full width - so THAT remains the most important column
             dataGridView1.Columns[0].Width = dataGridView1.Width;
@@ -1061,7 +1056,7 @@ namespace FilmBrowser
             console1.Visible = false;
 
             Echo("Getting plot ");
-            string plot = _retriever.getPlot(base1.ttNumber);
+            string plot = _retriever.getPlot(selectedFilm.ttNumber);
 
             Echo("got plot, len " + plot.Length);
             doWebBrowser_B(plot);
@@ -1074,7 +1069,7 @@ namespace FilmBrowser
         {
      
             console1.Visible = false;
-            string result = _retriever.GetReviews(base1.ttNumber);
+            string result = _retriever.GetReviews(selectedFilm.ttNumber);
             doWebBrowser_B(result);
 
 
@@ -1251,7 +1246,7 @@ namespace FilmBrowser
             string friendlyName = dataGridView1.Rows[rowNumber].Cells["Friendly name"].Value.ToString();
 
             Echo("Opening folder: " + folderPath);
-            Echo("at file / folder: " + base1.actualName);
+            Echo("at file / folder: " + selectedFilm.actualName);
             bool allow = false;
 
             //both being dirs and being files should work..
@@ -1295,7 +1290,7 @@ namespace FilmBrowser
         {
             // move to another folder
 
-            if (base1.friendlyName.Contains("~DIR"))
+            if (selectedFilm.friendlyName.Contains("~DIR"))
             {
                 // take no notice
                 setPicture("vaultboycross.jpg", PictureSource.Embedded);
@@ -1303,7 +1298,7 @@ namespace FilmBrowser
                 setPicture("foldernotice.jpg", PictureSource.Embedded);
                 return;
             }
-            frmMoveFilmForm frmMove = new frmMoveFilmForm(_conn, _dbLock, (base1.filePath + base1.actualName));
+            frmMoveFilmForm frmMove = new frmMoveFilmForm(_conn, _dbLock, (selectedFilm.filePath + selectedFilm.actualName));
             frmMove.ShowDialog();
             int rowNumber = dataGridView1.CurrentCell.RowIndex;
 
@@ -1324,8 +1319,8 @@ namespace FilmBrowser
 
         private void btnWatchListAdd_Click(object sender, EventArgs e)
         {
-            Echo("Sending film to WL form: " + base1.ttNumber);
-            frmWatchLists frmWL = new frmWatchLists(_conn, _dbLock, base1.ttNumber);
+            Echo("Sending film to WL form: " + selectedFilm.ttNumber);
+            frmWatchLists frmWL = new frmWatchLists(_conn, _dbLock, selectedFilm.ttNumber);
             frmWL.ShowDialog();
         }
         //================================ Misc buttons/ tests ================================  
@@ -1365,27 +1360,27 @@ namespace FilmBrowser
         //=====================
         private void btnWrongTitle_Click(object sender, EventArgs e)
         {
-            filmBase Base6 = base1;
+            filmBase film = selectedFilm;
 
             Echo("Wrong movie found button pressed");
 
-            string currentFilePath = Base6.filePath + Base6.actualName;
+            string currentFilePath = film.filePath + film.actualName;
 
-            frmWrongTitleForm WT1 = new frmWrongTitleForm(currentFilePath, Base6.friendlyName, _conn, _dbLock);
-            WT1.ShowDialog();
+            frmWrongTitleForm wrongTitleForm = new frmWrongTitleForm(currentFilePath, film.friendlyName, _conn, _dbLock);
+            wrongTitleForm.ShowDialog();
 
             // force full grid refresh because we dont want to give the parent form a lock on the sapefy key just so it can ask us for the current values ...
             refreshGrid(currentDir);
             
             // need to find the new row  ..
-            int rr = dataGridView1.RowCount;
-            for (int i = 0; i < rr; i++)
+            int rowCount = dataGridView1.RowCount;
+            for (int i = 0; i < rowCount; i++)
             {
                 string cellval = dataGridView1.Rows[i].Cells[0].Value.ToString();
-                Echo(cellval + "   " + Base6.friendlyName);
-                if (cellval == Base6.friendlyName)
+                Echo(cellval + "   " + film.friendlyName);
+                if (cellval == film.friendlyName)
                 {
-                    Echo(cellval + "   " + Base6.friendlyName);
+                    Echo(cellval + "   " + film.friendlyName);
                     dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                     dataGridView1.FirstDisplayedScrollingRowIndex = i;
                     dataGridView1.Update();
@@ -1441,14 +1436,14 @@ namespace FilmBrowser
         private void btnForward_Click(object sender, EventArgs e)
         {
             int rowNumber = dataGridView1.CurrentCell.RowIndex;
-            string friendlyN = dataGridView1.Rows[rowNumber].Cells[0].Value.ToString();
-            if (friendlyN.Contains("~DIR: "))
+            string friendlyName = dataGridView1.Rows[rowNumber].Cells[0].Value.ToString();
+            if (friendlyName.Contains("~DIR: "))
             {
                 GOAsync("cellDblClick");
             }
             else
             {
-                MessageBox.Show("Thats not a folder , so cant gon into it!:" + friendlyN);
+                MessageBox.Show("Thats not a folder , so cant gon into it!:" + friendlyName);
             }
 
         }
@@ -1784,12 +1779,12 @@ namespace FilmBrowser
 
         private void btnIMDB_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo { FileName = "https://www.imdb.com/title/" + base1.ttNumber, UseShellExecute = true });
+            Process.Start(new ProcessStartInfo { FileName = "https://www.imdb.com/title/" + selectedFilm.ttNumber, UseShellExecute = true });
         }
 
         private void btnMovieChat_Click(object sender, EventArgs e)
         {
-           Process.Start(new ProcessStartInfo { FileName = "https://moviechat.org/" + base1.ttNumber, UseShellExecute = true });
+           Process.Start(new ProcessStartInfo { FileName = "https://moviechat.org/" + selectedFilm.ttNumber, UseShellExecute = true });
         }
 
         private void changeDatabaseFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1847,14 +1842,14 @@ namespace FilmBrowser
             //this delteery refall data about this movie , and causes it to re DL it all from IMDB again. We do allow the case of it not being alre4ady there
 
             int rowNumber = dataGridView1.CurrentCell.RowIndex;
-            DataGridViewRow row2 = dataGridView1.Rows[rowNumber];
+            DataGridViewRow row = dataGridView1.Rows[rowNumber];
             //get TT for this film - but what if that the coreect ID ! swells  tt notc saved in list!? this will call delete ever on non ttnumbered films
-            string TTtoDelete = Convert.ToString(row2.Cells["TT number"].Value); //can we deleted an unset tt??
-            Echo("RELOAD: This rows tt is " + TTtoDelete+" fn is "+base1.friendlyName);
+            string TTtoDelete = Convert.ToString(row.Cells["TT number"].Value); //can we deleted an unset tt??
+            Echo("RELOAD: This rows tt is " + TTtoDelete+" fn is "+selectedFilm.friendlyName);
 
-            DeleteEntryFromDatabase(base1);
+            DeleteEntryFromDatabase(selectedFilm);
 
-            ((DataGridViewRow)row2).DefaultCellStyle.BackColor = Color.LightPink;
+            row.DefaultCellStyle.BackColor = Color.LightPink;
             GOAsync("cellSingleClick");
         }
 
@@ -1867,14 +1862,11 @@ namespace FilmBrowser
 
             // make the corresponding grid row go red so the user notices it
             
-            string ttToFind = ttToDelete;
-
                 string theRowIs = "";
                 foreach (DataGridViewRow row in dataGridView1.Rows)
                 {
-                if (row.Cells[2].Value.ToString().Equals(ttToFind))
+                if (row.Cells[2].Value.ToString().Equals(ttToDelete))
                 {
-                    var index = row.Index;
                     theRowIs = row.Cells[1].Value.ToString();
                     row.DefaultCellStyle.BackColor = Color.LightPink;
                     break;
@@ -1920,14 +1912,14 @@ namespace FilmBrowser
             // delete and replace the currently found TTnumber  with this new one
 
             int rowNumber = dataGridView1.CurrentCell.RowIndex;
-            DataGridViewRow row2 = dataGridView1.Rows[rowNumber];
+            DataGridViewRow row = dataGridView1.Rows[rowNumber];
             //get TT for this film - but what if that the coreect ID ! swells  tt notc saved in list!?
-            string TTtoDelete = Convert.ToString(row2.Cells["TT number"].Value);
-            Echo("DELETE: This rows tt is " + TTtoDelete + " fn is " + base1.friendlyName);
+            string TTtoDelete = Convert.ToString(row.Cells["TT number"].Value);
+            Echo("DELETE: This rows tt is " + TTtoDelete + " fn is " + selectedFilm.friendlyName);
 
-            DeleteEntryFromDatabase(base1);
+            DeleteEntryFromDatabase(selectedFilm);
            
-            ((DataGridViewRow)row2).DefaultCellStyle.BackColor = Color.LightPink;
+            row.DefaultCellStyle.BackColor = Color.LightPink;
         }
 
         private void showDatabaseDetailsToolStripMenuItem_Click(object sender, EventArgs e)

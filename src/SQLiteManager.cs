@@ -237,7 +237,7 @@ namespace FilmBrowser
         {
             // Existing index names are read first because plain CREATE INDEX fails on a name that
             // already exists. This makes the method safe to run on every start.
-            List<String> indList = new List<String>();
+            List<String> indexNames = new List<String>();
 
             var cmdWork = _conn.CreateCommand();
             cmdWork.CommandText = "SELECT name FROM sqlite_master WHERE type = 'index'";
@@ -246,7 +246,7 @@ namespace FilmBrowser
             while (rdrWork.Read())
             {
                 var col = rdrWork.GetString(0);
-                indList.Add(col);
+                indexNames.Add(col);
 
             }
             // The reader is closed before any CREATE INDEX runs on the same connection.
@@ -260,39 +260,39 @@ namespace FilmBrowser
             // also constrain ID. Renaming an index here creates a new one and leaves the old name
             // in place.
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON FilmIdentity (ID,TTNumber)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
             strBaseIndexName = "idx_TTInter";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON TitleIntermediateData (ID,TTNumber)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
             strBaseIndexName = "idx_Score";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON TitleSecondaryData (ID,score)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
             strBaseIndexName = "idx_Genres";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON TitleSecondaryData(ID,genres)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
             strBaseIndexName = "idx_Keywords";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON TitleSecondaryData(ID,KeyWords)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
             strBaseIndexName = "idx_Year";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON TitleSecondaryData(ID,Year)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
             strBaseIndexName = "idx_actorList";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON ActorHistory(ID,Actorname)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
 
             strBaseIndexName = "idx_actorListTT";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON ActorHistory(ID,TTNumber)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
             strBaseIndexName = "idx_Primary";
             cmdInd.CommandText = "CREATE INDEX " + strBaseIndexName + " ON TitlePrimaryData(ID,TTNumber)";
-            if (!indList.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
+            if (!indexNames.Contains(strBaseIndexName)) { cmdInd.ExecuteNonQuery(); }
 
         }
 
@@ -303,7 +303,7 @@ namespace FilmBrowser
         /// </summary>
         public void deleteOrReindexAllIndexes(string task, string table)
         {
-            List<String> de2Ind = new List<String>();
+            List<String> statements = new List<String>();
 
 
             var cmdSelToDel = _conn.CreateCommand();
@@ -326,12 +326,12 @@ namespace FilmBrowser
             while (reader.Read())
             {
                 var internalName = reader.GetString(0);
-                if (task == "delete") { de2Ind.Add("DROP INDEX " + internalName); }
-                if (task == "reindex") { de2Ind.Add("REINDEX " + internalName); }
+                if (task == "delete") { statements.Add("DROP INDEX " + internalName); }
+                if (task == "reindex") { statements.Add("REINDEX " + internalName); }
             }
             reader.Close();
 
-            foreach (string strIndex in de2Ind)
+            foreach (string strIndex in statements)
             {
                 // The same command object is reused for each statement. The @tbl parameter stays
                 // attached but no statement here references it.
@@ -425,7 +425,7 @@ ON dir.""Actual name"" = tt.FileTitle";
             var reader = myCommand.ExecuteReader();
 
             DataSet myDS = new DataSet();
-            DataTable myTab = new DataTable("tgfyhjtgtr");
+            DataTable myTab = new DataTable("Duplicates");
             myTab.Load(reader);
 
             myDS.Tables.Add(myTab);
@@ -481,13 +481,13 @@ ON dir.""Actual name"" = tt.FileTitle";
                 // A row with a null in any required column is skipped and only logged. The
                 // fallback "unknown" values exist solely for that log line.
                 bool hasNull = false;
-                string frn = "";
-                string fln = "";
+                string filmTitle = "";
+                string fileTitle = "";
                 string tt = "";
 
-                if (reader.IsDBNull(reader.GetOrdinal("Filmtitle"))) { hasNull = true; frn = "unknown"; } else { frn = (string)reader["Filmtitle"]; }
+                if (reader.IsDBNull(reader.GetOrdinal("Filmtitle"))) { hasNull = true; filmTitle = "unknown"; } else { filmTitle = (string)reader["Filmtitle"]; }
                 if (reader.IsDBNull(reader.GetOrdinal("FilePath"))) { hasNull = true; }
-                if (reader.IsDBNull(reader.GetOrdinal("Filetitle"))) { hasNull = true; fln = "unknown"; } else { fln = (string)reader["Filetitle"]; }
+                if (reader.IsDBNull(reader.GetOrdinal("Filetitle"))) { hasNull = true; fileTitle = "unknown"; } else { fileTitle = (string)reader["Filetitle"]; }
                 if (reader.IsDBNull(reader.GetOrdinal("TTnumber"))) { hasNull = true; tt = "unknown"; } else { tt = (string)reader["TTnumber"]; }
                 if (reader.IsDBNull(reader.GetOrdinal("Score"))) { hasNull = true; }
                 if (reader.IsDBNull(reader.GetOrdinal("FileSize"))) { hasNull = true; }
@@ -500,11 +500,9 @@ ON dir.""Actual name"" = tt.FileTitle";
                     var myFilePath = (string)reader["FilePath"];
                     var myActualName = (string)reader["Filetitle"];
                     var myTT = (string)reader["TTnumber"];
-                    Decimal myScore;
-                    myScore = 0;
                     // The Score column must hold a numeric value. A text value that cannot convert
                     // throws here.
-                    myScore = reader.GetDecimal(reader.GetOrdinal("Score"));
+                    Decimal myScore = reader.GetDecimal(reader.GetOrdinal("Score"));
                     // The file size is read by position, not by name. Reordering the query's
                     // select list breaks this line.
                     var myFileSize = reader.GetInt64(5);
@@ -518,8 +516,8 @@ ON dir.""Actual name"" = tt.FileTitle";
                 else
                 {
                     Echo($"Broken Record Alert!! " +
-                        $"\n Name: {frn} " +
-                        $"\n File:{fln}" +
+                        $"\n Name: {filmTitle} " +
+                        $"\n File:{fileTitle}" +
                         $"\n TTnumber: {tt}"
                         );
 
@@ -594,17 +592,16 @@ ON dir.""Actual name"" = tt.FileTitle";
             while (reader.Read())
             {
                 recordsFound = recordsFound + 1;
-                int returnedColValue = 0;
-                returnedColValue = reader.GetOrdinal("PageSource");
-                if (!reader.IsDBNull(returnedColValue)) { pageSource = reader.GetString(returnedColValue); }
+                int ordinal = reader.GetOrdinal("PageSource");
+                if (!reader.IsDBNull(ordinal)) { pageSource = reader.GetString(ordinal); }
                 else { primaryDataComplete = false; }
 
-                returnedColValue = reader.GetOrdinal("ReviewSource");
-                if (!reader.IsDBNull(returnedColValue)) { reviewSource = reader.GetString(returnedColValue); }
+                ordinal = reader.GetOrdinal("ReviewSource");
+                if (!reader.IsDBNull(ordinal)) { reviewSource = reader.GetString(ordinal); }
                 else { primaryDataComplete = false; }
 
-                returnedColValue = reader.GetOrdinal("PlotSource");
-                if (!reader.IsDBNull(returnedColValue)) { plotSource = reader.GetString(returnedColValue); }
+                ordinal = reader.GetOrdinal("PlotSource");
+                if (!reader.IsDBNull(ordinal)) { plotSource = reader.GetString(ordinal); }
                 else { primaryDataComplete = false; }
             }
             // A missing primary row counts as incomplete data, the same as a null column.
@@ -612,18 +609,17 @@ ON dir.""Actual name"" = tt.FileTitle";
 
             recordsFound = 0;
             Echo("Reading secondary title data from db");
-            using var myCommand4 = _conn.CreateCommand();
-            myCommand4.CommandText = "SELECT FilmTitle,Keywords,Genres,RatingCert,Score,Year,Director,TVorMovie " +
+            using var secondaryCommand = _conn.CreateCommand();
+            secondaryCommand.CommandText = "SELECT FilmTitle,Keywords,Genres,RatingCert,Score,Year,Director,TVorMovie " +
                                         " FROM TitleSecondaryData WHERE TTNumber = @tt LIMIT 1";
-            myCommand4.Parameters.AddWithValue("@tt", ttNumber ?? "");
+            secondaryCommand.Parameters.AddWithValue("@tt", ttNumber ?? "");
             reader.Dispose();
-            reader = myCommand4.ExecuteReader();
+            reader = secondaryCommand.ExecuteReader();
             while (reader.Read())
             {
                 recordsFound = recordsFound + 1;
 
-                int returnedOrdinal = 0;
-                returnedOrdinal = reader.GetOrdinal("FilmTitle");
+                int returnedOrdinal = reader.GetOrdinal("FilmTitle");
                 if (!reader.IsDBNull(returnedOrdinal)) { title = reader.GetString(reader.GetOrdinal("filmTitle")); }
                 else { secondaryDataComplete = false; }
 
@@ -837,7 +833,7 @@ ON dir.""Actual name"" = tt.FileTitle";
         /// </summary>
         public void genericNonQuery(string query)
         {
-            var myCommand = (SqliteCommand)_conn.CreateCommand();
+            var myCommand = _conn.CreateCommand();
             myCommand.CommandText = query;
 
             myCommand.ExecuteNonQuery();
@@ -889,11 +885,11 @@ ON dir.""Actual name"" = tt.FileTitle";
 
             Echo("adding / creating new List entry called: " + listName + " - " + TTnumber);
 
-            var myDirCheck = _conn.CreateCommand();
-            myDirCheck.CommandText = "INSERT INTO WatchLists (ListName,TTNumber) VALUES ( @C1,@C2 )";
-            myDirCheck.Parameters.AddWithValue("@C1", listName);
-            myDirCheck.Parameters.AddWithValue("@C2", TTnumber);
-            myDirCheck.ExecuteNonQuery();
+            var myCommand = _conn.CreateCommand();
+            myCommand.CommandText = "INSERT INTO WatchLists (ListName,TTNumber) VALUES ( @C1,@C2 )";
+            myCommand.Parameters.AddWithValue("@C1", listName);
+            myCommand.Parameters.AddWithValue("@C2", TTnumber);
+            myCommand.ExecuteNonQuery();
 
         }
 
@@ -1071,10 +1067,10 @@ ON dir.""Actual name"" = tt.FileTitle";
             return ttFound;
         }
 
-        public void newIDtableEntry(filmBase base4)
+        public void newIDtableEntry(filmBase film)
         {
 
-            Echo("*** NEW ROW created in FilmIdentity for " + base4.friendlyName);
+            Echo("*** NEW ROW created in FilmIdentity for " + film.friendlyName);
             lock (_dbLock)
             {
                 using (var myCommand = _conn.CreateCommand())
@@ -1084,11 +1080,11 @@ ON dir.""Actual name"" = tt.FileTitle";
                     // "C:\Films\Alien.mkv". This form is what checkForFilmUsingFullPath and the
                     // full path delete expect.
                     myCommand.CommandText = "INSERT INTO FilmIdentity (ttNumber, FilmTitle, FileTitle, FilePath, FileSize) VALUES (@C1, @C2, @C3, @C4, @C5)";
-                    myCommand.Parameters.AddWithValue("@C1", base4.ttNumber);
-                    myCommand.Parameters.AddWithValue("@C2", base4.friendlyName);
-                    myCommand.Parameters.AddWithValue("@C3", base4.actualName);
-                    myCommand.Parameters.AddWithValue("@C4", base4.filePath + base4.actualName);
-                    myCommand.Parameters.AddWithValue("@C5", base4.fileSize);
+                    myCommand.Parameters.AddWithValue("@C1", film.ttNumber);
+                    myCommand.Parameters.AddWithValue("@C2", film.friendlyName);
+                    myCommand.Parameters.AddWithValue("@C3", film.actualName);
+                    myCommand.Parameters.AddWithValue("@C4", film.filePath + film.actualName);
+                    myCommand.Parameters.AddWithValue("@C5", film.fileSize);
                     myCommand.ExecuteNonQuery();
                 }
             }
@@ -1096,9 +1092,9 @@ ON dir.""Actual name"" = tt.FileTitle";
 
         }
 
-        public void newPrimaryDatatableEntry(filmBase base4)
+        public void newPrimaryDatatableEntry(filmBase film)
         {
-            Echo("*** NEW ROW created in TitlePrimaryData for " + base4.friendlyName);
+            Echo("*** NEW ROW created in TitlePrimaryData for " + film.friendlyName);
             lock (_dbLock)
             {
                 using (var myCommand = _conn.CreateCommand())
@@ -1106,7 +1102,7 @@ ON dir.""Actual name"" = tt.FileTitle";
                     // Only the TT number is written. The source columns stay null, so
                     // CheckMovieDataEntry reports primaryDataComplete false until they are filled.
                     myCommand.CommandText = "INSERT INTO TitlePrimaryData (ttNumber) VALUES (@C1)";
-                    myCommand.Parameters.AddWithValue("@C1", base4.ttNumber);
+                    myCommand.Parameters.AddWithValue("@C1", film.ttNumber);
                     myCommand.ExecuteNonQuery();
                 }
             }
@@ -1182,11 +1178,11 @@ ON dir.""Actual name"" = tt.FileTitle";
 
             lock (_dbLock)
             {
-                using (var myCommand2 = _conn.CreateCommand())
+                using (var myCommand = _conn.CreateCommand())
                 {
-                    myCommand2.CommandText = "INSERT INTO TitleSecondaryData (TTNumber) VALUES (@Col2)";
-                    myCommand2.Parameters.AddWithValue("@Col2", ttNumber);
-                    myCommand2.ExecuteNonQuery();
+                    myCommand.CommandText = "INSERT INTO TitleSecondaryData (TTNumber) VALUES (@Col2)";
+                    myCommand.Parameters.AddWithValue("@Col2", ttNumber);
+                    myCommand.ExecuteNonQuery();
                 }
             }
 
@@ -1200,30 +1196,30 @@ ON dir.""Actual name"" = tt.FileTitle";
 
             lock (_dbLock)
             {
-                using (var myCommand6 = _conn.CreateCommand())
+                using (var myCommand = _conn.CreateCommand())
                 {
 
                     // Insert-if-absent stands in for a unique constraint, which the table lacks.
                     // Repeat calls with the same name and picture add nothing.
-                    myCommand6.CommandText = "INSERT INTO ActorPictures (ActorName, PictureName) SELECT @an, @ap WHERE NOT EXISTS (" +
+                    myCommand.CommandText = "INSERT INTO ActorPictures (ActorName, PictureName) SELECT @an, @ap WHERE NOT EXISTS (" +
                         "    SELECT 1 FROM ActorPictures WHERE ActorName = @an AND PictureName = @ap);";
-                    myCommand6.Parameters.AddWithValue("@an", name);
-                    myCommand6.Parameters.AddWithValue("@ap", picFileName);
-                    myCommand6.ExecuteNonQuery();
+                    myCommand.Parameters.AddWithValue("@an", name);
+                    myCommand.Parameters.AddWithValue("@ap", picFileName);
+                    myCommand.ExecuteNonQuery();
                 }
             }
 
             lock (_dbLock)
             { 
-                using (var myCommand7 = _conn.CreateCommand())
+                using (var myCommand = _conn.CreateCommand())
                 {
                     // The same pattern keeps one ActorHistory row per TT number and actor pair.
                     // ActorNumber is left null.
-                    myCommand7.CommandText = "INSERT INTO ActorHistory (ttNumber, ActorName) SELECT @tt, @an WHERE NOT EXISTS (" +
+                    myCommand.CommandText = "INSERT INTO ActorHistory (ttNumber, ActorName) SELECT @tt, @an WHERE NOT EXISTS (" +
                         "    SELECT 1 FROM ActorHistory WHERE ttNumber = @tt AND ActorName = @an);";
-                    myCommand7.Parameters.AddWithValue("@tt", ttNumber);
-                    myCommand7.Parameters.AddWithValue("@an", name);
-                    myCommand7.ExecuteNonQuery();
+                    myCommand.Parameters.AddWithValue("@tt", ttNumber);
+                    myCommand.Parameters.AddWithValue("@an", name);
+                    myCommand.ExecuteNonQuery();
 
                 }
             }

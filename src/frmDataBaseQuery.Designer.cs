@@ -414,7 +414,7 @@ namespace FilmBrowser
             rbtnAND.TabStop = true;
             rbtnAND.Text = "AND";
             rbtnAND.UseVisualStyleBackColor = true;
-            rbtnAND.CheckedChanged += radioButton1_CheckedChanged;
+            rbtnAND.CheckedChanged += rbtnAND_CheckedChanged;
             // 
             // btnReIndex
             // 

@@ -18,7 +18,7 @@ namespace FilmBrowser
     {
         public DataTable? queryResults;
         private string SQLquery;
-        private string andorModifer;
+        private string andOrModifier;
         private bool justGetFullList;
         private readonly SqliteConnection _conn;
         private readonly object _dbLock;
@@ -48,34 +48,28 @@ namespace FilmBrowser
         private  void populateDropDowns()
         {
             Echo("Populating dropdowns");
-            List<string> gl;
-            List<string> kw;
-            List<string> ac;
 
             // populate combo boxes ----------------------------------------
             cmbGenres.SelectedIndexChanged -= cmbGenres_SelectedIndexChanged;
             cmbKeyWords.SelectedIndexChanged -= cmbKeyWords_SelectedIndexChanged;
             cmbActors.SelectedIndexChanged -= cmbActors_SelectedIndexChanged;
 
-            gl = new List<string>();
-            gl = _dbAccess.getGenreList("");
-            lblGenres.Text = "Genres (" + gl.Count() + ")";
-            cmbGenres.DataSource = gl;
+            List<string> genres = _dbAccess.getGenreList("");
+            lblGenres.Text = "Genres (" + genres.Count() + ")";
+            cmbGenres.DataSource = genres;
             // -1 leaves the combo showing no selection, so the next pick always registers as a
             // change.
             cmbGenres.SelectedIndex = -1;
-            Echo("Genre list count is "+gl.Count());
+            Echo("Genre list count is "+genres.Count());
 
-            kw = new List<string>();
-            kw = _dbAccess.getKeyWordList("");
-            lblKeyWords.Text = "Keywords (" + kw.Count() + ")";
-            cmbKeyWords.DataSource = kw;
+            List<string> keywords = _dbAccess.getKeyWordList("");
+            lblKeyWords.Text = "Keywords (" + keywords.Count() + ")";
+            cmbKeyWords.DataSource = keywords;
             cmbKeyWords.SelectedIndex = -1;
 
-            ac = new List<string>();
-            ac = _dbAccess.getActorList("");
-            lblActors.Text = "Actors (" + ac.Count() + ")";
-            cmbActors.DataSource = ac;
+            List<string> actors = _dbAccess.getActorList("");
+            lblActors.Text = "Actors (" + actors.Count() + ")";
+            cmbActors.DataSource = actors;
             cmbActors.SelectedIndex = -1;
 
             // set defaults
@@ -176,11 +170,11 @@ namespace FilmBrowser
                 foreach (string g in lbxGenres.Items)
                 {
                     cnt++;
-                    // andorModifer goes between entries within one list only. Separate lists are
+                    // andOrModifier goes between entries within one list only. Separate lists are
                     // always joined to each other with AND.
                     if (cnt > 1)
                     {
-                        sql.Append(andorModifer);
+                        sql.Append(andOrModifier);
                     }
                     // Matching uses a substring LIKE with single quotes doubled, so a name
                     // containing an apostrophe still produces valid SQL.
@@ -206,7 +200,7 @@ namespace FilmBrowser
                     cnt++;
                     if (cnt > 1)
                     {
-                        sql.Append(andorModifer);
+                        sql.Append(andOrModifier);
                     }
                     sql.Append("(Info.KeyWords like '%" + g.Replace("'", "''") + "%' )");
 
@@ -294,16 +288,16 @@ namespace FilmBrowser
             Echo("done");
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void rbtnAND_CheckedChanged(object sender, EventArgs e)
         {
             if (rbtnAND.Checked)
             {
-                andorModifer = " AND ";
+                andOrModifier = " AND ";
             
             }
             if (rbtnOR.Checked)
             {
-                andorModifer = " OR ";
+                andOrModifier = " OR ";
                 
             }
             figureOutTheSQL();
@@ -313,12 +307,12 @@ namespace FilmBrowser
         {
             if (rbtnAND.Checked)
             {
-                andorModifer = " AND ";
+                andOrModifier = " AND ";
             
             }
             if (rbtnOR.Checked)
             {
-                andorModifer = " OR ";
+                andOrModifier = " OR ";
                 
             }
             figureOutTheSQL();
@@ -347,10 +341,7 @@ namespace FilmBrowser
 
         private void btnClearActorsSelected_Click(object sender, EventArgs e)
         {
-            // The collection built here is replaced on the next line, so only the live
-            // SelectedItems from the control is used.
-            ListBox.SelectedObjectCollection selectedItems = new ListBox.SelectedObjectCollection(lbxActors);
-            selectedItems = lbxActors.SelectedItems;
+            ListBox.SelectedObjectCollection selectedItems = lbxActors.SelectedItems;
 
             if (lbxActors.SelectedIndex != -1)
             {
@@ -367,8 +358,7 @@ namespace FilmBrowser
 
         private void btnClearGenresSelected_Click(object sender, EventArgs e)
         {
-            ListBox.SelectedObjectCollection selectedItems = new ListBox.SelectedObjectCollection(lbxGenres);
-            selectedItems = lbxGenres.SelectedItems;
+            ListBox.SelectedObjectCollection selectedItems = lbxGenres.SelectedItems;
 
             if (lbxGenres.SelectedIndex != -1)
             {
@@ -383,8 +373,7 @@ namespace FilmBrowser
 
         private void btnClearKeyWordsSelected_Click(object sender, EventArgs e)
         {
-            ListBox.SelectedObjectCollection selectedItems = new ListBox.SelectedObjectCollection(lbxKeywords);
-            selectedItems = lbxKeywords.SelectedItems;
+            ListBox.SelectedObjectCollection selectedItems = lbxKeywords.SelectedItems;
 
             if (lbxKeywords.SelectedIndex != -1)
             {
@@ -670,17 +659,17 @@ namespace FilmBrowser
             }
         }
 
-        public void fillGrid(DataTable table1)
+        public void fillGrid(DataTable table)
         {
             // Called from DoWork, so the DataSource assignment is marshalled onto the UI thread.
             if (dataGridView2.InvokeRequired)
             {
-                GridcallBcak d = new GridcallBcak(fillGrid);
-                Invoke(d, new Object[] { table1 });
+                GridCallback d = new GridCallback(fillGrid);
+                Invoke(d, new Object[] { table });
             }
             else
             {
-                dataGridView2.DataSource = table1;
+                dataGridView2.DataSource = table;
             }
         }
 
@@ -707,6 +696,6 @@ namespace FilmBrowser
         }
 
         private delegate void EchoCallback(string text);
-        private delegate void GridcallBcak(DataTable tablex);
+        private delegate void GridCallback(DataTable table);
     }
 }

@@ -18,7 +18,7 @@ public partial class frmDbLocationSetup : Form
         public string OldOrnew = "tbc"; // to decide how to handle data file setup
 
         // Registry details
-        RegistryClass Regs = new RegistryClass();
+        RegistryClass registry = new RegistryClass();
 
         private readonly SqliteConnection _conn;
         private readonly object _dbLock;
@@ -74,23 +74,23 @@ public partial class frmDbLocationSetup : Form
         {
             OldOrnew = "new"; // Just an indicator to search for "new", signifying this has been accessed for this purpose.
 
-            SaveFileDialog frm = new SaveFileDialog();
-            frm.Title = "Start a new database file";
-            frm.DefaultExt = "db";
-            frm.FileName = "FilmBrowserDatabase";
-            frm.Filter = "db files (*.db)|*.db|All files (*.*)|*.*";
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Title = "Start a new database file";
+            dialog.DefaultExt = "db";
+            dialog.FileName = "FilmBrowserDatabase";
+            dialog.Filter = "db files (*.db)|*.db|All files (*.*)|*.*";
             // Index 2 makes "All files" the starting filter, although DefaultExt still adds ".db"
             // to a name typed without an extension.
-            frm.FilterIndex = 2;
-            frm.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-            if (frm.ShowDialog() != DialogResult.OK)
+            dialog.FilterIndex = 2;
+            dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            if (dialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            DBFileName = Path.GetFileName(frm.FileName);
+            DBFileName = Path.GetFileName(dialog.FileName);
             // The trailing backslash lets "actorpics" and the file name be joined by plain
             // concatenation later on; a checked box adds its subfolder, as checking it does.
-            DBLocation = Path.GetDirectoryName(frm.FileName) + "\\" + (chkBoxUseContainingFolder.Checked ? "FilmBrowserData\\" : "");
+            DBLocation = Path.GetDirectoryName(dialog.FileName) + "\\" + (chkBoxUseContainingFolder.Checked ? "FilmBrowserData\\" : "");
             lblNewFilename.Text = "Filename: " + DBFileName;
             lblNewFoldername.Text = "Folder:" + DBLocation;
             // The Program globals change as soon as a file is picked, before OK; Cancel reads
@@ -106,18 +106,18 @@ public partial class frmDbLocationSetup : Form
         {
             OldOrnew = "old"; // Just an indicator to search for "old", signifying this has been accessed for this purpose.
             chkBoxUseContainingFolder.Enabled = false;
-            OpenFileDialog frm = new OpenFileDialog();
-            frm.Title = "Locate an existing filmbrowser database";
-            frm.DefaultExt = "db";
-            frm.Filter = "db files (*.db)|*.db|All files (*.*)|*.*";
-            frm.FilterIndex = 1;
-            frm.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-            frm.ShowDialog();
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Title = "Locate an existing filmbrowser database";
+            dialog.DefaultExt = "db";
+            dialog.Filter = "db files (*.db)|*.db|All files (*.*)|*.*";
+            dialog.FilterIndex = 1;
+            dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            dialog.ShowDialog();
             
-            if (File.Exists(frm.FileName))
+            if (File.Exists(dialog.FileName))
             {
-                DBFileName = Path.GetFileName(frm.FileName);
-                DBLocation = Path.GetDirectoryName(frm.FileName) + "\\";
+                DBFileName = Path.GetFileName(dialog.FileName);
+                DBLocation = Path.GetDirectoryName(dialog.FileName) + "\\";
                 lblStatus.Text = "Open an existing database :";
                 lblNewFilename.Text = "Filename:" + DBFileName;
                 lblNewFoldername.Text = "Folder: " + DBLocation;
@@ -137,7 +137,7 @@ public partial class frmDbLocationSetup : Form
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Save choice into registry
-            Regs.setRegistryDBlocation(DBLocation, DBFileName);
+            registry.setRegistryDBlocation(DBLocation, DBFileName);
 
             // establish folders
             Directory.CreateDirectory(DBLocation);

@@ -116,30 +116,30 @@ namespace FilmBrowser
             {
             if (stage == 4) // see if any of the filenames are the same
             {
-                String rti;
-                int cur_p = 0;
+                String nextName;
+                int duplicatePairs = 0;
                 // Only adjacent rows are compared, so three identical titles count as two pairs.
                 // The bound stops before the last data row and the new-row placeholder so that cnt
                 // + 1 stays inside the grid.
                 for (int cnt = 0; cnt <= dataGridView1.RowCount - 3; cnt++)
                 {
-                    String getr = dataGridView1.Rows[cnt].Cells["Filtername"].Value.ToString();
-                    rti = dataGridView1.Rows[cnt + 1].Cells["Filtername"].Value.ToString();
+                    String thisName = dataGridView1.Rows[cnt].Cells["Filtername"].Value.ToString();
+                    nextName = dataGridView1.Rows[cnt + 1].Cells["Filtername"].Value.ToString();
 
-                    if (getr == rti)
+                    if (thisName == nextName)
                     {
                         dataGridView1.Rows[cnt].Cells["FilmTitle"].Style.BackColor = System.Drawing.Color.Salmon;
                         dataGridView1.Rows[cnt + 1].Cells["FilmTitle"].Style.BackColor = System.Drawing.Color.Salmon;
                         // Counts matching pairs rather than rows; two matching entries give 1.
-                        cur_p = cur_p + 1;
+                        duplicatePairs = duplicatePairs + 1;
                     }
                 }
-                MessageBox.Show(cur_p.ToString() + " *possible* duplicate files found, scroll down to see");
+                MessageBox.Show(duplicatePairs.ToString() + " *possible* duplicate files found, scroll down to see");
                 stage = 5;
             }
             if (stage == 3)
             {
-                String getr, nw;
+                String filePath, title;
                 for (int cnt = 0; cnt <= dataGridView1.RowCount - 2; cnt++)
                 {
 
@@ -150,16 +150,16 @@ namespace FilmBrowser
                         e.Cancel = true;
                         continue;
                     }
-                    nw = dataGridView1.Rows[cnt].Cells["Filmtitle"].Value.ToString();
-                    getr = dataGridView1.Rows[cnt].Cells["Filepath"].Value.ToString();
+                    title = dataGridView1.Rows[cnt].Cells["Filmtitle"].Value.ToString();
+                    filePath = dataGridView1.Rows[cnt].Cells["Filepath"].Value.ToString();
 
 
                     // Titles containing "~DIR:" mark folder entries, which are checked with
                     // Directory.Exists; all others are checked as files.
-                    if (nw.Contains("~DIR:"))
+                    if (title.Contains("~DIR:"))
                     {
-                        Echo("folder:" + getr);
-                        if (Directory.Exists(getr))
+                        Echo("folder:" + filePath);
+                        if (Directory.Exists(filePath))
                         {
                             dataGridView1.Rows[cnt].Cells["Filepath"].Style.BackColor = System.Drawing.Color.LightGreen;
                         }
@@ -170,7 +170,7 @@ namespace FilmBrowser
                     }
                     else
                     {
-                        if (File.Exists(getr))
+                        if (File.Exists(filePath))
                         {
                             dataGridView1.Rows[cnt].Cells["Filepath"].Style.BackColor = System.Drawing.Color.LightGreen;
                         }
@@ -180,12 +180,12 @@ namespace FilmBrowser
                             if (chkDel_IfNotExist.Checked)
                             {
 
-                                if (MessageBox.Show("Delete this database enty? \n\n Name:(" + nw + ")  \n\n  Path:" + getr + "\n\n This wont delete the file , just the database entry ", "Delete Database entry for this film?", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                if (MessageBox.Show("Delete this database enty? \n\n Name:(" + title + ")  \n\n  Path:" + filePath + "\n\n This wont delete the file , just the database entry ", "Delete Database entry for this film?", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                 {
                                     // Single quotes are doubled so a path like O'Brien stays
                                     // inside the SQL string literal. Only the catalogue row is
                                     // removed; the file on disk is never touched.
-                                    _dbAccess.genericNonQuery("DELETE FROM FilmIdentity WHERE Filepath = '" + getr.Replace("'", "''") + "'");
+                                    _dbAccess.genericNonQuery("DELETE FROM FilmIdentity WHERE Filepath = '" + filePath.Replace("'", "''") + "'");
                                     // The row is marked as deleted only when the entry was.
                                     dataGridView1.Rows[cnt].Cells["Filetitle"].Style.BackColor = System.Drawing.Color.Purple;
                                     dataGridView1.Rows[cnt].Cells["Filetitle"].Value = "ENTRY DELETED";
@@ -386,7 +386,7 @@ namespace FilmBrowser
 
         private void btnTTsearch_Click(object sender, EventArgs e)
         {
-            int cur_p = 0;
+            int duplicatePairs = 0;
             // RowCount includes the new-row placeholder, so a value above 1 means at least one
             // data row is loaded.
             if (dataGridView1.RowCount> 1)
@@ -399,19 +399,19 @@ namespace FilmBrowser
                     // new-row placeholder so that cnt + 1 stays inside the grid.
                     for (int cnt = 0; cnt <= this.dataGridView1.RowCount - 3; cnt++)
                     {
-                        String FIRST = dataGridView1.Rows[cnt].Cells["TTnumber"].Value.ToString();
-                        String SECOND = dataGridView1.Rows[cnt + 1].Cells["TTnumber"].Value.ToString();
+                        String thisTT = dataGridView1.Rows[cnt].Cells["TTnumber"].Value.ToString();
+                        String nextTT = dataGridView1.Rows[cnt + 1].Cells["TTnumber"].Value.ToString();
 
 
-                        if (FIRST == SECOND)
+                        if (thisTT == nextTT)
                         {
                             dataGridView1.Rows[cnt].Cells["TTnumber"].Style.BackColor = System.Drawing.Color.Salmon;
                             dataGridView1.Rows[cnt + 1].Cells["TTnumber"].Style.BackColor = System.Drawing.Color.Salmon;
-                            cur_p = cur_p + 1;
+                            duplicatePairs = duplicatePairs + 1;
                         }
                     }
                 }
-                MessageBox.Show(cur_p.ToString() + " *possible* duplicate TTnumber entries found, scroll down to see");
+                MessageBox.Show(duplicatePairs.ToString() + " *possible* duplicate TTnumber entries found, scroll down to see");
             }
             else
             {
@@ -432,14 +432,14 @@ namespace FilmBrowser
             int myCol = dataGridView1.CurrentCell.ColumnIndex;
             dataGridView1.Rows[myRow].Selected = true;
 
-            String nw = dataGridView1.Rows[myRow].Cells["Filetitle"].Value.ToString();
-            String getr = dataGridView1.Rows[myRow].Cells["Filepath"].Value.ToString();
+            String fileTitle = dataGridView1.Rows[myRow].Cells["Filetitle"].Value.ToString();
+            String filePath = dataGridView1.Rows[myRow].Cells["Filepath"].Value.ToString();
 
-            if (MessageBox.Show("Delete this database enty? \n\n Name:(" + nw + ")  \n\n  Path:" + getr + "\n\n This wont delete the file , just the database entry ", "Delete Database entry for this film?", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show("Delete this database enty? \n\n Name:(" + fileTitle + ")  \n\n  Path:" + filePath + "\n\n This wont delete the file , just the database entry ", "Delete Database entry for this film?", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 // The delete matches on Filepath, so every entry sharing this path is removed, not
                 // only the selected row.
-                _dbAccess.genericNonQuery("DELETE FROM FilmIdentity WHERE Filepath = '" + getr.Replace("'", "''") + "'");
+                _dbAccess.genericNonQuery("DELETE FROM FilmIdentity WHERE Filepath = '" + filePath.Replace("'", "''") + "'");
             }
         }
 

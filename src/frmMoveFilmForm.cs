@@ -28,20 +28,19 @@ namespace FilmBrowser
             _dbLock = dbLock;
             _dbAccess = new SQLiteManager(_conn, _dbLock);
             gCurrentFullPath = currentFullPath;
-            String cgPathPlusName = Path.GetFileName(currentFullPath);
-            gFileName = cgPathPlusName;
+            String fileName = Path.GetFileName(currentFullPath);
+            gFileName = fileName;
             // The file name is cut off the end, so a folder whose name contains it stays as it is.
-            strSource = currentFullPath.Substring(0, currentFullPath.Length - cgPathPlusName.Length);
+            strSource = currentFullPath.Substring(0, currentFullPath.Length - fileName.Length);
 
-            label2.Text = cgPathPlusName;
+            label2.Text = fileName;
             label4.Text = strSource;
             // The destination starts as the last one used in this session and stays in step with
             // label6, since the move reads label6.
             label6.Text = Program.lastMoveDestination;
             strDestination = Program.lastMoveDestination;
 
-            List<String> recentdirs = new List<String>();
-            recentdirs = _dbAccess.GetRecentDirs();
+            List<String> recentdirs = _dbAccess.GetRecentDirs();
 
             cmbRecentFolders.Items.Clear();
             cmbRecentFolders.Text = Program.lastMoveDestination;

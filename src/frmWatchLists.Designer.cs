@@ -19,7 +19,7 @@ namespace FilmBrowser
             btnNewList = new Button();
             btnDeleteList = new Button();
             btnAddToList = new Button();
-            btnDeleteXYZ = new Button();
+            btnDeleteEntry = new Button();
             dataGridView1 = new DataGridView();
             lblSelectedFilm = new Label();
             lblTitle = new Label();
@@ -65,15 +65,15 @@ namespace FilmBrowser
             btnAddToList.UseVisualStyleBackColor = true;
             btnAddToList.Click += btnAddToList_Click;
             // 
-            // btnDeleteXYZ
+            // btnDeleteEntry
             // 
-            btnDeleteXYZ.Location = new System.Drawing.Point(902, 94);
-            btnDeleteXYZ.Name = "btnDeleteXYZ";
-            btnDeleteXYZ.Size = new System.Drawing.Size(125, 88);
-            btnDeleteXYZ.TabIndex = 5;
-            btnDeleteXYZ.Text = "delete xyz from list abc";
-            btnDeleteXYZ.UseVisualStyleBackColor = true;
-            btnDeleteXYZ.Click += btnDeleteXYZ_Click;
+            btnDeleteEntry.Location = new System.Drawing.Point(902, 94);
+            btnDeleteEntry.Name = "btnDeleteEntry";
+            btnDeleteEntry.Size = new System.Drawing.Size(125, 88);
+            btnDeleteEntry.TabIndex = 5;
+            btnDeleteEntry.Text = "delete xyz from list abc";
+            btnDeleteEntry.UseVisualStyleBackColor = true;
+            btnDeleteEntry.Click += btnDeleteEntry_Click;
             // 
             // dataGridView1
             // 
@@ -111,7 +111,7 @@ namespace FilmBrowser
             Controls.Add(lblTitle);
             Controls.Add(lblSelectedFilm);
             Controls.Add(dataGridView1);
-            Controls.Add(btnDeleteXYZ);
+            Controls.Add(btnDeleteEntry);
             Controls.Add(btnAddToList);
             Controls.Add(btnDeleteList);
             Controls.Add(btnNewList);
@@ -127,7 +127,7 @@ namespace FilmBrowser
         private Button btnNewList;
         private Button btnDeleteList;
         private Button btnAddToList;
-        private Button btnDeleteXYZ;
+        private Button btnDeleteEntry;
         private DataGridView dataGridView1;
         private Label lblSelectedFilm;
         private Label lblTitle;

@@ -33,7 +33,7 @@ namespace FilmBrowser
             btnAddToList.Enabled = false;
             targetFilm = "(no film selected)";
             lblSelectedFilm.Text = "Selectedfilm: <none>";
-            btnDeleteXYZ.Enabled = false;
+            btnDeleteEntry.Enabled = false;
         }
         /// <summary>
         /// Opens with a catalogue number, which is validated before adding is enabled.
@@ -50,7 +50,7 @@ namespace FilmBrowser
             if (CheckIfValidTT(ttNumber))
             {
                 Console.WriteLine("Valid!");
-                btnDeleteXYZ.Enabled = false;
+                btnDeleteEntry.Enabled = false;
                 // The title is read from _dbAccess.title after this call, so the call must come
                 // first.
                 _dbAccess.CheckMovieDataEntry(ttNumber);
@@ -68,7 +68,7 @@ namespace FilmBrowser
             else
             {
                 Console.WriteLine("not Valid!");
-                btnDeleteXYZ.Enabled = false;
+                btnDeleteEntry.Enabled = false;
                 lblSelectedFilm.Text = "Selected film: ( no film selected )";
                 btnAddToList.Text = "add disabled \n - no film selected";
                 btnAddToList.Enabled = false;
@@ -121,8 +121,7 @@ namespace FilmBrowser
             }
             Console.WriteLine("Setting line " + linetoshow + "which is number " + i.ToString());
             cmbWatchLists.Items.Clear();
-            List<String> templist = new List<String>();
-            templist = _dbAccess.GetWatchListList();
+            List<String> templist = _dbAccess.GetWatchListList();
             foreach (String line in templist)
             {
                 cmbWatchLists.Items.Add(line);
@@ -147,7 +146,7 @@ namespace FilmBrowser
             }
 
             // A new list has no chosen row, so deleting an entry waits for a cell click.
-            btnDeleteXYZ.Enabled = false;
+            btnDeleteEntry.Enabled = false;
             btnDeleteList.Text = "Delete List : \n " + currentList;
         }
 
@@ -160,17 +159,17 @@ namespace FilmBrowser
             }
         }
 
-        private void btnDeleteXYZ_Click(object sender, EventArgs e)
+        private void btnDeleteEntry_Click(object sender, EventArgs e)
         {
 
             // Cells 1 and 2 of the current row are used here. Cell 2 is the value passed to delete
             // the entry.
             int i = dataGridView1.CurrentCell.RowIndex;
-            String asd = dataGridView1.Rows[i].Cells[1].Value.ToString();
-            String qwe = dataGridView1.Rows[i].Cells[2].Value.ToString();
+            String actualName = dataGridView1.Rows[i].Cells[1].Value.ToString();
+            String ttNumber = dataGridView1.Rows[i].Cells[2].Value.ToString();
 
-            Console.WriteLine("deleteing entry  " + qwe + " - " + asd);
-            _dbAccess.deleteWatchListEntry(qwe);
+            Console.WriteLine("deleteing entry  " + ttNumber + " - " + actualName);
+            _dbAccess.deleteWatchListEntry(ttNumber);
             RefreshListCombo(currentList);
 
         }
@@ -184,12 +183,12 @@ namespace FilmBrowser
             }
             int i = dataGridView1.CurrentCell.RowIndex;
             // Cell 0 holds the text shown on the delete button.
-            String asd = dataGridView1.Rows[i].Cells[0].Value.ToString();
+            String friendlyName = dataGridView1.Rows[i].Cells[0].Value.ToString();
 
-            btnDeleteXYZ.Enabled = true;
-            btnDeleteXYZ.Text = "Delete " +
+            btnDeleteEntry.Enabled = true;
+            btnDeleteEntry.Text = "Delete " +
                                 "\n" 
-                                + asd + 
+                                + friendlyName + 
                                 "\n" +
                                 " from "  +"\n"
                                 +currentList;
@@ -200,24 +199,24 @@ namespace FilmBrowser
         /// Int32.TryParse accepts, e.g. "tt0123456". Because TryParse allows a leading sign, a
         /// value like "tt-123456" also passes.
         /// </summary>
-        private Boolean CheckIfValidTT(String ttnumber2)
+        private Boolean CheckIfValidTT(String ttNumber)
         {
             Boolean resultbool = true;
 
-            if (string.IsNullOrEmpty(ttnumber2))
+            if (string.IsNullOrEmpty(ttNumber))
             {
                 resultbool = false;
             }
-            else if (ttnumber2.Length == 9)
+            else if (ttNumber.Length == 9)
             {
-                ttnumber2 = ttnumber2.ToLower();
-                if (ttnumber2.Substring(0, 2) != "tt")
+                ttNumber = ttNumber.ToLower();
+                if (ttNumber.Substring(0, 2) != "tt")
                 {
                     resultbool = false;
                 }
                 else
                 {
-                    String numbertocheck = ttnumber2.Substring(2, 7);
+                    String numbertocheck = ttNumber.Substring(2, 7);
                     int number;
                     if (Int32.TryParse(numbertocheck, out number) == true)
                     {

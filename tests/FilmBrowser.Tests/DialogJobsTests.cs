@@ -32,14 +32,14 @@ namespace FilmBrowser.Tests
 
                     var grid = Ui.Field<DataGridView>(lists, "dataGridView1");
                     grid.CurrentCell = grid.Rows[0].Cells[0];
-                    Ui.Call(lists, "btnDeleteXYZ_Click", null, Click);
+                    Ui.Call(lists, "btnDeleteEntry_Click", null, Click);
                     Assert.Empty(ListFilms(db, "1234"));
                     Assert.Empty(ListFilms(db, "My movie list"));
 
                     // A header click with no cell chosen holds no entry to delete.
                     grid.CurrentCell = null;
                     Ui.Call(lists, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(0, -1));
-                    Assert.False(Ui.Field<Button>(lists, "btnDeleteXYZ").Enabled);
+                    Assert.False(Ui.Field<Button>(lists, "btnDeleteEntry").Enabled);
 
                     Assert.Equal(1, Ui.Answering(DialogResult.Yes, () => Ui.Call(lists, "btnDeleteList_Click", null, Click)));
                     Assert.Equal(new[] { "My movie list" }, db.Manager.GetWatchListList());

@@ -87,14 +87,14 @@ namespace FilmBrowser
 
 
         //added this for multirhreadding of getting main page so can do other stuff while it waits
-        public async Task<filmBase> GetMainPageSourceFromIMDB(filmBase obj)
+        public async Task<filmBase> GetMainPageSourceFromIMDB(filmBase film)
         {
 
-            Echo("THREAD (Sub - GetMain page ) ID " + Task.CurrentId + " Starting for " + obj.ttNumber);
-            Echo("object.URL_title = " + obj.URL_Title);
-            await _scraper.GetPageSourceAsync_A(obj.URL_Title);
-            Echo("Scraper returned " + obj.theMainPageJSON.Length);
-            return obj;
+            Echo("THREAD (Sub - GetMain page ) ID " + Task.CurrentId + " Starting for " + film.ttNumber);
+            Echo("object.URL_title = " + film.URL_Title);
+            await _scraper.GetPageSourceAsync_A(film.URL_Title);
+            Echo("Scraper returned " + film.theMainPageJSON.Length);
+            return film;
         }
 
 
@@ -104,10 +104,10 @@ namespace FilmBrowser
         /// only if the text contains "reviewCount"; a thrown error counts as a failed try instead
         /// of ending the method.
         /// </summary>
-        public async Task GetReviewPageSourceFromIMDBAsync(filmBase obj)
+        public async Task GetReviewPageSourceFromIMDBAsync(filmBase film)
         {
-            Program.mainMovieThreadCount.Add("GetReviews " + obj.friendlyName);
-            Echo("Downloading Review Page Source From for: " + obj.friendlyName);
+            Program.mainMovieThreadCount.Add("GetReviews " + film.friendlyName);
+            Echo("Downloading Review Page Source From for: " + film.friendlyName);
             Echo("_scraper is null? " + (_scraper == null));
             string rawsource = "";
 
@@ -117,7 +117,7 @@ namespace FilmBrowser
                 try
                 {
                     Echo($"Calling GetPageSourceAsync_B (attempt {attempt}/3)");
-                    rawsource = await _scraper.GetPageSourceAsync_B(obj.URL_Reviews);
+                    rawsource = await _scraper.GetPageSourceAsync_B(film.URL_Reviews);
                     Echo("Returned from GetPageSourceAsync_B, review html size: " + rawsource.Length);
 
                     if (!string.IsNullOrEmpty(rawsource) && rawsource.IndexOf("reviewCount", StringComparison.OrdinalIgnoreCase) >= 0)
@@ -168,7 +168,7 @@ namespace FilmBrowser
                                 "UPDATE TitlePrimaryData SET ReviewSource=@src WHERE TTNumber = @TTNumber";
 
                             cmd.Parameters.AddWithValue("@src", cleanSource);
-                            cmd.Parameters.AddWithValue("@TTNumber", obj.ttNumber);
+                            cmd.Parameters.AddWithValue("@TTNumber", film.ttNumber);
 
                           cmd.ExecuteNonQuery();
                            // ExecuteNonQuery runs a second time here to report the row count, so
@@ -186,8 +186,8 @@ namespace FilmBrowser
 
             // Removes the same key that was added at the start, so the string must stay identical
             // in both places.
-            Program.mainMovieThreadCount.Remove("GetReviews " + obj.friendlyName);
-            Echo("Ending write of review data to database for " + obj.friendlyName);
+            Program.mainMovieThreadCount.Remove("GetReviews " + film.friendlyName);
+            Echo("Ending write of review data to database for " + film.friendlyName);
         }
 
 
@@ -200,10 +200,10 @@ namespace FilmBrowser
         /// least 350000 characters; the log text says 700kb, which is the same size if each
         /// character is counted as two bytes.
         /// </summary>
-        public async Task GetPlotSummaryPageSourceFromIMDBAsync(filmBase obj)
+        public async Task GetPlotSummaryPageSourceFromIMDBAsync(filmBase film)
         {
-            Program.mainMovieThreadCount.Add("GetPlotSummary " + obj.friendlyName);
-            string PlotSource = await _scraper.GetPageSourceAsync_B(obj.URL_PlotSummary);
+            Program.mainMovieThreadCount.Add("GetPlotSummary " + film.friendlyName);
+            string PlotSource = await _scraper.GetPageSourceAsync_B(film.URL_PlotSummary);
 
             // Retry loop: attempt up to 3 times until PlotSource is at least 350000 characters
             for (int attempt = 1; attempt <= 3; attempt++)
@@ -211,7 +211,7 @@ namespace FilmBrowser
                 try
                 {
                     Echo($"Calling GetPageSourceAsync_B (attempt {attempt}/3)");
-                    PlotSource = await _scraper.GetPageSourceAsync_B(obj.URL_PlotSummary);
+                    PlotSource = await _scraper.GetPageSourceAsync_B(film.URL_PlotSummary);
                     Echo("Returned from GetPageSourceAsync_B, Plot html size: " + PlotSource.Length);
 
                     if (!string.IsNullOrEmpty(PlotSource) && PlotSource.Length >= 350000 )
@@ -240,7 +240,7 @@ namespace FilmBrowser
             }
             else
             {
-                Echo("*****************Downloaded Plotsummary Page Source From IMDB for: " + obj.friendlyName);
+                Echo("*****************Downloaded Plotsummary Page Source From IMDB for: " + film.friendlyName);
 
 
                 Echo("*******************Starting write of Plotsummary data to database, size: " + PlotSource.Length);
@@ -262,7 +262,7 @@ namespace FilmBrowser
                                 "UPDATE TitlePrimaryData SET plotsource=@src WHERE TTNumber = @TTNumber";
 
                             cmd.Parameters.AddWithValue("@src", strSummary);
-                            cmd.Parameters.AddWithValue("@TTNumber", obj.ttNumber);
+                            cmd.Parameters.AddWithValue("@TTNumber", film.ttNumber);
 
                             cmd.ExecuteNonQuery();
 
@@ -274,8 +274,8 @@ namespace FilmBrowser
                     _dbSemaphore.Release();
                 }
             }
-            Program.mainMovieThreadCount.Remove("GetPlotSummary " + obj.friendlyName);
-            Echo("Ending write of Plotsummary data to database for " + obj.friendlyName);
+            Program.mainMovieThreadCount.Remove("GetPlotSummary " + film.friendlyName);
+            Echo("Ending write of Plotsummary data to database for " + film.friendlyName);
         }
 
         /// <summary>
@@ -347,18 +347,18 @@ namespace FilmBrowser
         /// Rebuilds the title's TitleSecondaryData row from the main-page JSON as delete, insert,
         /// then update. Each step takes the lock on its own, so other threads can run between them.
         /// </summary>
-        public void SaveSecondaryData(filmBase obj)
+        public void SaveSecondaryData(filmBase film)
         {
 
-            Echo("Saving Secondary data for  " + obj.friendlyName + " " + obj.ttNumber);
+            Echo("Saving Secondary data for  " + film.friendlyName + " " + film.ttNumber);
             // JSON under 10 characters is treated as absent, and the existing secondary row is
             // left unchanged.
-            if (obj.theMainPageJSON.Length < 10)
+            if (film.theMainPageJSON.Length < 10)
             {
                 Echo(" No JSON data to process , aborting");
                 return;
             }
-            JSONMainPageRoot? TheContents = JsonConvert.DeserializeObject<JSONMainPageRoot>(obj.theMainPageJSON);
+            JSONMainPageRoot? TheContents = JsonConvert.DeserializeObject<JSONMainPageRoot>(film.theMainPageJSON);
 
 
             lock (_dbLock)
@@ -368,7 +368,7 @@ namespace FilmBrowser
 
                     cmd.CommandText = "DELETE FROM TitleSecondaryData WHERE TTNumber = @Col2";
 
-                    cmd.Parameters.AddWithValue("@Col2", obj.ttNumber);
+                    cmd.Parameters.AddWithValue("@Col2", film.ttNumber);
                     cmd.ExecuteNonQuery();
 
                 }
@@ -382,7 +382,7 @@ namespace FilmBrowser
 
                     cmd.CommandText = "INSERT INTO TitleSecondaryData (TTNumber) VALUES (@Col2)";
 
-                    cmd.Parameters.AddWithValue("@Col2", obj.ttNumber);
+                    cmd.Parameters.AddWithValue("@Col2", film.ttNumber);
                     cmd.ExecuteNonQuery();
 
                 }
@@ -398,7 +398,7 @@ namespace FilmBrowser
 
 
                     cmd.Parameters.AddWithValue("@ft", TheContents.name);
-                    cmd.Parameters.AddWithValue("@fp", obj.filePath);
+                    cmd.Parameters.AddWithValue("@fp", film.filePath);
                     cmd.Parameters.AddWithValue("@kw", (object)TheContents.keywords ?? DBNull.Value);
                     cmd.Parameters.AddWithValue("@gn", TheContents.Stringify(TheContents.genre));
                     cmd.Parameters.AddWithValue("@rc", (object)TheContents.contentRating ?? DBNull.Value);
@@ -410,7 +410,7 @@ namespace FilmBrowser
                     cmd.Parameters.AddWithValue("@dr", (object)TheContents.director?.FirstOrDefault()?.name ?? DBNull.Value);
                     cmd.Parameters.AddWithValue("@tvm", TheContents.Type);
 
-                    cmd.Parameters.AddWithValue("@TTNumber", obj.ttNumber);
+                    cmd.Parameters.AddWithValue("@TTNumber", film.ttNumber);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -428,36 +428,36 @@ namespace FilmBrowser
 
             try
             {
-                string Folder = "";
+                string picturePath = "";
                 string dataLoc = Program.dataLocation;
                 string picName;
                 int lastPathSeperator = pictureURL.LastIndexOf("/");
                 picName = pictureURL.Substring(lastPathSeperator + 1);
 
-                // A category other than "actor" or "poster" leaves Folder empty, so nothing is
+                // A category other than "actor" or "poster" leaves picturePath empty, so nothing is
                 // found by checkFile and the save goes to an empty path; the error is caught and
                 // logged.
                 if (picCategory == "actor")
                 {
-                    Folder = dataLoc + @"ActorPics\" + picName;
+                    picturePath = dataLoc + @"ActorPics\" + picName;
                 }
                 if (picCategory == "poster")
                 {
-                    Folder = dataLoc + @"FilmPosters\" + picName;
+                    picturePath = dataLoc + @"FilmPosters\" + picName;
                 }
 
-                if (!checkFile(Folder))
+                if (!checkFile(picturePath))
                 {
                     PictureGetter pictureGetter = new PictureGetter(pictureURL);
                     try
                     {
-                        pictureGetter.DownloadImageFromUrl(pictureURL).Save(Folder.Replace('\\', Path.DirectorySeparatorChar));
+                        pictureGetter.DownloadImageFromUrl(pictureURL).Save(picturePath.Replace('\\', Path.DirectorySeparatorChar));
 
                     }
                     catch
                     {
                         Echo("dl_Error pic source: " + pictureURL);
-                        Echo("dl_Error pic dest  : " + Folder);
+                        Echo("dl_Error pic dest  : " + picturePath);
                     }
 
                 }
@@ -758,21 +758,21 @@ namespace FilmBrowser
 
             foreach (string str in linesegments)
             {
-                string str2 = str.Trim();
-                str2 = str2.Replace("{endoftag}", "</" + theTag + ">");
-                str2 = str2.Replace("{startoftag}", "<" + theTag);
+                string segment = str.Trim();
+                segment = segment.Replace("{endoftag}", "</" + theTag + ">");
+                segment = segment.Replace("{startoftag}", "<" + theTag);
                 // Pieces no longer than the tag name plus 3 characters are too short to be a tag
                 // and are skipped.
-                if (str2.Length > (theTag.Length + 3))   //as sort of <im> is 4chars
+                if (segment.Length > (theTag.Length + 3))   //as sort of <im> is 4chars
                 {
-                    if ((str2.Substring(0, theTag.Length + 1)) == "<" + theTag)
+                    if ((segment.Substring(0, theTag.Length + 1)) == "<" + theTag)
                     {
                         counter++;
 
-                        if (counter == 1) { returnStr = str2; }  //at moment only looking for the first one in case multiple
-                        if (tagAttribs.Length == 0 && reqdAttrib.Length == 0) { return str2; }
+                        if (counter == 1) { returnStr = segment; }  //at moment only looking for the first one in case multiple
+                        if (tagAttribs.Length == 0 && reqdAttrib.Length == 0) { return segment; }
 
-                        string thepartweneed = str2.Substring(str2.IndexOf(theTag) + theTag.Length, str2.IndexOf(">") + 1 - (str2.IndexOf(theTag) + theTag.Length));
+                        string thepartweneed = segment.Substring(segment.IndexOf(theTag) + theTag.Length, segment.IndexOf(">") + 1 - (segment.IndexOf(theTag) + theTag.Length));
                         string[] tagAttribArray = tagAttribs.Split(new[] { " " }, StringSplitOptions.None);
                         bool AllParamsFound = true;
                         foreach (string param in tagAttribArray)
@@ -784,11 +784,11 @@ namespace FilmBrowser
 
                         }
 
-                        if (AllParamsFound && reqdAttrib.Length < 1) return str2;
+                        if (AllParamsFound && reqdAttrib.Length < 1) return segment;
                         if (AllParamsFound && reqdAttrib.Length > 0)
                         {
 
-                            string[] theAtribPairs = str2.Split(new[] { "\"" }, StringSplitOptions.None);
+                            string[] theAtribPairs = segment.Split(new[] { "\"" }, StringSplitOptions.None);
                             string preAttrib = "start";
                             foreach (string attrib in theAtribPairs)
                             {

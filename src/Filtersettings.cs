@@ -46,8 +46,7 @@ namespace FilmBrowser
 
             sourcetxt = sourcetxt.Replace("#", ""); //filestream special char
 
-            string[] fileSuffix = new string[0];
-            fileSuffix = sourcetxt.Split('.');
+            string[] fileSuffix = sourcetxt.Split('.');
             // A last dot-segment of exactly three characters is treated as the extension; Replace
             // removes every copy of that ".xxx" from the name, not just the last one.
             if (fileSuffix[fileSuffix.Length - 1].Length == 3)

@@ -83,11 +83,11 @@ namespace FilmBrowser
         }
 
 
-        public static void savecode(string theDataToBeSaved, string filenname)
+        public static void savecode(string theDataToBeSaved, string fileName)
         {
             if (Program.DevMode == true)
             {
-                string filepath = @"c:\temp\fb\" + filenname;
+                string filepath = @"c:\temp\fb\" + fileName;
                 Echo($@"SAVING to {filepath}(length " + theDataToBeSaved.Length.ToString() + ")");
                 Directory.CreateDirectory(@"c:\temp\fb\".Replace('\\', Path.DirectorySeparatorChar));
                 File.WriteAllText(filepath, theDataToBeSaved);
@@ -110,8 +110,7 @@ namespace FilmBrowser
 
         public static string JSONPrettifier(string strMessyJSON)
         {
-            var prettyJSON = JToken.Parse(strMessyJSON).ToString(Formatting.Indented);
-            return prettyJSON;
+            return JToken.Parse(strMessyJSON).ToString(Formatting.Indented);
         }
 
         public static string JsonPrettify(string json)
@@ -143,8 +142,7 @@ namespace FilmBrowser
             };
 
             document.ToHtml(writer, formatter);
-            string prettyHtml = writer.ToString();
-            return prettyHtml;
+            return writer.ToString();
         }
 
         /// <summary>

@@ -76,10 +76,10 @@ namespace FilmBrowser
             if (string.IsNullOrWhiteSpace(versionText))
                 throw new InvalidDataException("Local version file is empty.");
 
-            if (!(System.Version.TryParse(versionText, out System.Version localVersion)))
+            if (!(System.Version.TryParse(versionText, out System.Version version)))
                 throw new FormatException($"Invalid version format in local version file: '{versionText}'.");
 
-            return localVersion;
+            return version;
         }
 
 

@@ -113,11 +113,11 @@ namespace FilmBrowser
 
                     string[] updatesfile = System.IO.File.ReadAllLines(file);
 
-                    foreach (string line_t in updatesfile)
+                    foreach (string line in updatesfile)
                     {
-                        if (line_t.Contains("Latest version packaged at "))
+                        if (line.Contains("Latest version packaged at "))
                         {
-                            retVal = line_t.Replace("Latest version packaged at ", "");
+                            retVal = line.Replace("Latest version packaged at ", "");
                         }
                     }
 
@@ -154,13 +154,13 @@ namespace FilmBrowser
         private void BtnChangeProgLoc_Click(object sender, EventArgs e)
         {
              
-            FolderBrowserDialog exCustDLL = new FolderBrowserDialog();
-            exCustDLL.RootFolder = System.Environment.SpecialFolder.Desktop;
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            folderDialog.RootFolder = System.Environment.SpecialFolder.Desktop;
 
-            exCustDLL.Description = "This is the browser dialog box";
-            if (exCustDLL.ShowDialog() == DialogResult.OK)
+            folderDialog.Description = "This is the browser dialog box";
+            if (folderDialog.ShowDialog() == DialogResult.OK)
             {
-                InstallPathProgram = exCustDLL.SelectedPath + "\\FilmBrowser";
+                InstallPathProgram = folderDialog.SelectedPath + "\\FilmBrowser";
                 lblProgLocText.Text = InstallPathProgram;
             }
             
@@ -272,14 +272,14 @@ namespace FilmBrowser
                 if (stopwatch1.ElapsedMilliseconds >= 1000) {
                     try
                     {
-                        float t = (stopwatch1.ElapsedMilliseconds) / 1000f;
+                        float elapsedSeconds = (stopwatch1.ElapsedMilliseconds) / 1000f;
 
-                        lblDLTimeElapsedResult.Text = t.ToString() + " seconds";
+                        lblDLTimeElapsedResult.Text = elapsedSeconds.ToString() + " seconds";
                         lblDLTimeElapsedResult.Refresh();
 
-                        float t2 = t / ex.ProgressPercentage;
+                        float secondsPerPercent = elapsedSeconds / ex.ProgressPercentage;
                         int percentLeft = 100 - ex.ProgressPercentage;
-                        int seconds = (int)Math.Round(t2 * percentLeft);
+                        int seconds = (int)Math.Round(secondsPerPercent * percentLeft);
 
 
                         lblDLTimeRemainResult.Text = ex.ProgressPercentage > 0 ? seconds.ToString() + " seconds" : "";

@@ -98,7 +98,7 @@ namespace FilmBrowser
         // FORM LOAD
         //=================================================
         //
-        private async void MainForm_Load_1(object sender, EventArgs e)
+        private async void MainForm_Load(object sender, EventArgs e)
         {
             // Initialise both WebView2 controls
 
@@ -131,7 +131,7 @@ namespace FilmBrowser
         //==========================
         // FORM SHOWN
         //==========================
-        private void Form1_Shown(object sender, EventArgs e)
+        private void MainForm_Shown(object sender, EventArgs e)
         {
 
             Echo("Filmbrowser Main form now loaded ");
@@ -215,7 +215,7 @@ namespace FilmBrowser
             string userDataFolder = @"C:\MyApp\UserData";
 
             var env = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-            // The same (default) environment as MainForm_Load_1 asks for, as a second call with
+            // The same (default) environment as MainForm_Load asks for, as a second call with
             // another one throws.
             await webView2_A.EnsureCoreWebView2Async(null);
             Echo("Webview21 now initialised");
@@ -231,7 +231,7 @@ namespace FilmBrowser
         //==========================================================================================
         // CLOSING      REINDEX  HERE !!!!!   ????
         //==========================================================================================
-        private void Form1_Closing(object sender, FormClosingEventArgs e)
+        private void MainForm_Closing(object sender, FormClosingEventArgs e)
         {
 
             Console.WriteLine("Closing at " + this.Width + " by " + this.Height);
@@ -242,7 +242,7 @@ namespace FilmBrowser
             _dbAccess.deleteOrReindexAllIndexes("reindex", "TitleIntermediateData");
             _dbAccess.deleteOrReindexAllIndexes("reindex", "TitleSecondaryData");
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\FilmBrowser");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(Program.RegistryPath);
             key.SetValue("Width", this.Width);
             key.SetValue("Height", this.Height);
             key.Close();
@@ -1721,7 +1721,7 @@ namespace FilmBrowser
             cmbPath.Text = DemoModeFolder;
         }
 
-        private void Form1_Resize(object sender, EventArgs e)
+        private void MainForm_Resize(object sender, EventArgs e)
         {
 
             this.Text = "Filmbrowser (" + this.Size.Width + "x" + this.Size.Height + ") version " + Program.installedVersion;
@@ -3240,10 +3240,10 @@ namespace FilmBrowser
             Name = "MainForm";
             Padding = new Padding(23);
             Text = "Film Browser";
-            FormClosing += Form1_Closing;
-            Load += MainForm_Load_1;
-            Shown += Form1_Shown;
-            Resize += Form1_Resize;
+            FormClosing += MainForm_Closing;
+            Load += MainForm_Load;
+            Shown += MainForm_Shown;
+            Resize += MainForm_Resize;
             tblLayoutFolderButtons.ResumeLayout(false);
             tblLayoutFolderButtons.PerformLayout();
             menuStrip1.ResumeLayout(false);

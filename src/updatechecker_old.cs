@@ -144,7 +144,7 @@ namespace FilmBrowser
                 Echo("Closing at " + this.Width.ToString() + " by " + this.Height.ToString());
 
 
-                RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\FilmBrowser");
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(Program.RegistryPath);
                 key.SetValue("Width", this.Width);
                 key.SetValue("Height", this.Height);
                 key.Close();
@@ -201,7 +201,7 @@ namespace FilmBrowser
             lblUpdateStatusResult.Text = "Setting registry settings";
             lblUpdateStatusResult.Refresh();
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\FilmBrowser");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(Program.RegistryPath);
             key.SetValue("Width", 1200);
             key.SetValue("Height", 800);
             key.SetValue("dataBaseName", InstallPathDatabaseFileName);

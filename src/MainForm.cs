@@ -1185,10 +1185,8 @@ namespace FilmBrowser
             case 2:
                     // watchlist
                     Echo("WatchList tab selected");
-                    List<string> Lists = new List<string>();
-
                    // populate cmbWatchlist with list names from filmwatchlists table
-                    Lists = _dbAccess.GetWatchListList();
+                    List<string> Lists = _dbAccess.GetWatchListList();
                     Lists.Sort();
                     cmbWatchListsMW.Items.Clear();
                     foreach (string watchlist in Lists)
@@ -1461,10 +1459,8 @@ namespace FilmBrowser
         {
 
             Console.WriteLine("refreshing List combo");
-            List<string> Lists = new List<string>();
-
             // populate cmbWatchlist with list names from filmwatchlists table
-            Lists = _dbAccess.GetWatchListList();
+            List<string> Lists = _dbAccess.GetWatchListList();
             foreach (string watchlist in Lists)
             { cmbWatchListsMW.Items.Add(watchlist); }
             cmbWatchListsMW.Text = Lists[0];

@@ -30,7 +30,7 @@ namespace FilmBrowser
         public string plotSource;
 
         /// <summary>
-        /// Never set to true by any shown code. CheckMovieDataEntry only resets it to false.
+        /// Nothing sets it to true; CheckMovieDataEntry only resets it to false.
         /// </summary>
         public Boolean titleFound;
         public string title;

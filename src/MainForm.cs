@@ -325,8 +325,8 @@ namespace FilmBrowser
                     selectedFilm.friendlyName = selectedFilm.friendlyName.Replace("_", " ");
                     if (selectedFilm.friendlyName.Contains(")"))
                     {
-                        int rbl = selectedFilm.friendlyName.LastIndexOf(")");
-                        selectedFilm.friendlyName = selectedFilm.friendlyName.Substring(0, rbl + 1);
+                        int lastBracket = selectedFilm.friendlyName.LastIndexOf(")");
+                        selectedFilm.friendlyName = selectedFilm.friendlyName.Substring(0, lastBracket + 1);
                         //assume both both closing brackets in the filename are the year
                         //If they are not IMDB we will findout if we get the PASS interstitial
                     }
